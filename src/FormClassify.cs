@@ -2660,14 +2660,15 @@ namespace ClassiNy2
             bool excludeOrMode,
             bool isRegex)
         {
-            // In regex mode the raw keyword is used as one pattern, and the width, kana and
-            // exclusion rules below do not apply. An invalid pattern matches nothing.
+            // In regex mode the raw keyword is used as one pattern, and the width and kana rules
+            // below do not apply. With excludeOrMode the pattern excludes: a name it matches is
+            // not a hit, and any other name is. An invalid pattern matches nothing.
             if (isRegex)
             {
                 var options = ignoreCase ? RegexOptions.IgnoreCase : RegexOptions.None;
                 try
                 {
-                    return Regex.IsMatch(fileName, keywordRaw, options);
+                    return Regex.IsMatch(fileName, keywordRaw, options) != excludeOrMode;
                 }
                 catch
                 {

@@ -220,6 +220,7 @@ namespace ClassiNy2
             // The position is read after any clear, so in clear mode the list is empty and 0 is
             // the only valid index.
             int insertPos = GetInsertPosition();
+            _errors.Clear();
 
             // The first three lines of the file are skipped, so data starts at index 3; i + 1
             // turns that into the 1-based line number used in error reports.
@@ -245,7 +246,10 @@ namespace ClassiNy2
             _host.RefreshConditionList();
             FormMain.DumpCondList();
 
-            MessageBox.Show("振り分け条件のインポートが完了しました。", "ClassiNy2 - 完了",
+            string rejected = _errors.Count > 0
+                ? "\n\n取り込めなかった行があります:\n" + string.Join("\n", _errors)
+                : "";
+            MessageBox.Show("振り分け条件のインポートが完了しました。" + rejected, "ClassiNy2 - 完了",
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -359,8 +363,12 @@ namespace ClassiNy2
             return line.Split(',');
         }
 
+        /// <summary>取り込めなかった行（行番号・列・理由）。インポート完了時に表示する</summary>
+        private readonly List<string> _errors = new List<string>();
+
         private void AddError(int row, int col, string message)
         {
+            _errors.Add($"{row}行目（{col}列）: {message}");
         }
 
         private void ButtonFileOpen_Click(object sender, EventArgs e)

@@ -37,6 +37,7 @@ namespace ClassiNy2.Config
             // パス設定
             Current.SourceFolders.Clear();
             var source = iniFile.Read("Path", "Source", "");
+            Current.SourceFolder = source;
             if (!string.IsNullOrEmpty(source))
                 Current.SourceFolders.Add(source);
             // The "Source" key without a number is read first, then Source1 onward, so the list
@@ -159,15 +160,14 @@ namespace ClassiNy2.Config
 
                 // パス設定
                 sb.Add("[Path]");
-                // Save writes Current.SourceFolder as "Source" and SourceFolders[i-1] as
-                // Source{i}, while Load reads "Source" as the first list entry and Source{i} after
-                // it; the two numberings do not line up.
+                // "Source" is the chosen folder, which FormMain keeps first in SourceFolders, and
+                // Source{i} is SourceFolders[i], so Load rebuilds the same list in the same order.
                 sb.Add("Source=" + Current.SourceFolder);
                 sb.Add($"ImpIndex={Current.ImpIndex}");
 
                 for (int i = 1; i < AppConstants.SRC_FOLDERS_MAX; i++)
                 {
-                    var val = i <= Current.SourceFolders.Count ? Current.SourceFolders[i - 1] : "";
+                    var val = i < Current.SourceFolders.Count ? Current.SourceFolders[i] : "";
                     sb.Add($"Source{i}={val}");
                 }
 
