@@ -37,7 +37,8 @@ namespace ClassiNy2
         {
             listViewHistory.BeginUpdate();
             listViewHistory.Items.Clear();
-            foreach (var h in HistoryManager.Load().OrderByDescending(h => h.Time))
+            // History.cnh holds the entries in the order they were written, so reversed it is newest first.
+            foreach (var h in Enumerable.Reverse(HistoryManager.Load()))
             {
                 var item = new ListViewItem(h.Time.ToString("yyyy/MM/dd HH:mm:ss")) { Tag = h };
                 item.SubItems.Add(h.Process);

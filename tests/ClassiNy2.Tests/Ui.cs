@@ -15,6 +15,7 @@ static class Ui
         string dir = Path.Combine(Path.GetTempPath(), "cn2test_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Environment.CurrentDirectory = dir;
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);   // the trash folder of deleted files
         File.Delete(Path.Combine(Application.StartupPath, "ClassiNy2.csv"));
         File.Delete(Path.Combine(Application.StartupPath, "ClassiNy.ini"));
         ConfigManager.Load(Path.Combine(dir, "none.ini"));
