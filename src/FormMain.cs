@@ -90,7 +90,7 @@ namespace ClassiNy2
         }
 
         /// <summary>CondList をインポートで読み戻せる CSV（Shift_JIS、見出し 3 行 + 1 条件 1 行）に書き出す</summary>
-        public static bool WriteConditionsCsv(string path)
+        private static bool WriteConditionsCsv(string path)
         {
             var lines = new List<string>
             {
