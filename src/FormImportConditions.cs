@@ -158,6 +158,7 @@ namespace ClassiNy2
                     comboBoxImport.Items.Remove(selectedPath);
                     comboBoxImport.Items.Insert(0, selectedPath);
                     comboBoxImport.SelectedIndex = 0;
+                    comboBoxImport.Text = selectedPath;
                 }
             }
         }

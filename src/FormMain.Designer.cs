@@ -239,6 +239,8 @@ namespace ClassiNy2
             listViewCond.UseCompatibleStateImageBehavior = false;
             listViewCond.View = View.Details;
             listViewCond.ItemChecked += ListViewCond_ItemChecked;
+            listViewCond.MouseDown += ListViewCond_MouseDown;
+            listViewCond.MouseUp += ListViewCond_MouseUp;
             listViewCond.DoubleClick += MenuEdit_Click;
             // 
             // columnHeaderName

@@ -27,6 +27,7 @@ namespace ClassiNy2
         public bool _isEndingSession;
 
         private FormClassify _classify;
+        private bool _doubleClicking;
         private bool _refreshing;
 
         private static string CondListPath => Path.Combine(Application.StartupPath, "ClassiNy2.csv");
@@ -277,10 +278,20 @@ namespace ClassiNy2
             DumpCondList();
         }
 
+        // ダブルクリックは編集。一覧がそのとき切り替えたチェックは元に戻す
+        private void ListViewCond_MouseDown(object sender, MouseEventArgs e) => _doubleClicking = e.Clicks > 1;
+
+        private void ListViewCond_MouseUp(object sender, MouseEventArgs e) => _doubleClicking = false;
+
         private void ListViewCond_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             if (_refreshing)
                 return;
+            if (_doubleClicking)
+            {
+                e.Item.Checked = CondList[e.Item.Index].Checked;
+                return;
+            }
             CondList[e.Item.Index].Checked = e.Item.Checked;
             DumpCondList();
         }
@@ -365,7 +376,7 @@ namespace ClassiNy2
 
         private void TimerCycle_Tick(object sender, EventArgs e)
         {
-            if (_classify == null)
+            if (_classify?.IsRunning != true)
                 MenuRun_Click(sender, e);
         }
 

@@ -78,6 +78,22 @@ public class SortTests
     }
 
     [Fact]
+    public void EachPeriodicTickRunsWhileTheLastResultIsStillOpen()
+    {
+        string dir = Ui.Reset();
+        string src = Path.Combine(dir, "src");
+        Ui.Write(src, "report_1.txt");
+        Condition("報告", "report", Path.Combine(dir, "dst"));
+        UseSource(src);
+        using var main = new FormMain();
+        main.Show();
+
+        Sort(main, "TimerCycle_Tick");
+        Ui.Write(src, "report_2.txt");
+        Assert.Equal("report_2.txt", Sort(main, "TimerCycle_Tick").Single()[1]);
+    }
+
+    [Fact]
     public void ADestinationThatCannotBeMadeShowsAFailureAndTheRunGoesOn()
     {
         string dir = Ui.Reset();
