@@ -54,8 +54,12 @@ static class Ui
     public static T Field<T>(object target, string name) =>
         (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
-    /// <summary>Clicks a button once the current event is done, so that a dialog it opens does not block the caller.</summary>
-    public static void Press(Button button) => button.BeginInvoke(new Action(button.PerformClick));
+    /// <summary>Clicks a button once the current event is done, so that a dialog it opens does not block the caller; true, as a step of Answer.</summary>
+    public static bool Press(Button button)
+    {
+        button.BeginInvoke(new Action(button.PerformClick));
+        return true;
+    }
 
     /// <summary>Answers modal windows (dialogs and message boxes) as they open, in order; a step returns false to wait.</summary>
     public static void Answer(params Func<Form, bool>[] steps)
