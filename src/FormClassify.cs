@@ -492,7 +492,7 @@ namespace ClassiNy2
                             // affect this check.
                             if (normTarget == doubtNorm)
                             {
-                                LogBuffer.Add(new LogItem
+                                lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
                                     FileName = "",
@@ -505,8 +505,23 @@ namespace ClassiNy2
                         }
 
                         // ② cond ベースで振り分け処理
-                        int processed = await RunFuriwakeCore(targetFolder, condIndex, token, subFolder).ConfigureAwait(false);
-                        total += processed;
+                        try
+                        {
+                            int processed = await RunFuriwakeCore(targetFolder, condIndex, token, subFolder).ConfigureAwait(false);
+                            total += processed;
+                        }
+                        catch (Exception ex) when (ex is not OperationCanceledException)
+                        {
+                            // 振り分け元フォルダが無いなどの失敗は一覧に出し、次のフォルダ・条件へ進む
+                            lock (_logLock) LogBuffer.Add(new LogItem
+                            {
+                                Time = DateTime.Now,
+                                FileName = "",
+                                Dest = targetFolder,
+                                Result = "処理失敗 " + ex.Message,
+                                SetName = data.SetName
+                            });
+                        }
                     }
                 }
             }
@@ -703,7 +718,7 @@ namespace ClassiNy2
                                 // overwritten.
                                 if (Directory.Exists(dstBackupPath))
                                 {
-                                    LogBuffer.Add(new LogItem
+                                    lock (_logLock) LogBuffer.Add(new LogItem
                                     {
                                         Time = DateTime.Now,
                                         FileName = folderName,
@@ -716,7 +731,7 @@ namespace ClassiNy2
 
                                 await DirectoryCopyCancellableAsync(srcPath, dstBackupPath, true, true, token);
 
-                                LogBuffer.Add(new LogItem
+                                lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
                                     FileName = folderName,
@@ -741,7 +756,7 @@ namespace ClassiNy2
                             }
                             catch (Exception ex)
                             {
-                                LogBuffer.Add(new LogItem
+                                lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
                                     FileName = folderName,
@@ -787,7 +802,7 @@ namespace ClassiNy2
                                 }
                                 catch (Exception ex)
                                 {
-                                    LogBuffer.Add(new LogItem
+                                    lock (_logLock) LogBuffer.Add(new LogItem
                                     {
                                         Time = DateTime.Now,
                                         FileName = folderName,
@@ -799,7 +814,7 @@ namespace ClassiNy2
                                     continue;
                                 }
 
-                                LogBuffer.Add(new LogItem
+                                lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
                                     FileName = folderName,
@@ -861,7 +876,7 @@ namespace ClassiNy2
                                             }
                                             catch (Exception ex)
                                             {
-                                                LogBuffer.Add(new LogItem
+                                                lock (_logLock) LogBuffer.Add(new LogItem
                                                 {
                                                     Time = DateTime.Now,
                                                     FileName = folderName,
@@ -873,7 +888,7 @@ namespace ClassiNy2
                                                 continue;
                                             }
 
-                                            LogBuffer.Add(new LogItem
+                                            lock (_logLock) LogBuffer.Add(new LogItem
                                             {
                                                 Time = DateTime.Now,
                                                 FileName = newName,
@@ -904,7 +919,7 @@ namespace ClassiNy2
 
                                             if (!overwriteResult.Success)
                                             {
-                                                LogBuffer.Add(new LogItem
+                                                lock (_logLock) LogBuffer.Add(new LogItem
                                                 {
                                                     Time = DateTime.Now,
                                                     FileName = folderName,
@@ -916,8 +931,8 @@ namespace ClassiNy2
                                             }
                                             else
                                             {
-                                                // 移動モードの場合だけ元フォルダは削除
-                                                if (!isCopy)
+                                                // 移動モードの場合だけ元フォルダは削除（残したファイルがあれば元フォルダも残す）
+                                                if (!isCopy && !overwriteResult.PartialFail)
                                                 {
                                                     try
                                                     {
@@ -926,7 +941,7 @@ namespace ClassiNy2
                                                     catch
                                                     {
                                                         failedFolders.Add(srcPath);
-                                                        LogBuffer.Add(new LogItem
+                                                        lock (_logLock) LogBuffer.Add(new LogItem
                                                         {
                                                             Time = DateTime.Now,
                                                             FileName = folderName,
@@ -952,7 +967,7 @@ namespace ClassiNy2
                                                 else
                                                     resultMsg = isCopy ? "フォルダコピー（上書き）" : "フォルダ移動（上書き）";
 
-                                                LogBuffer.Add(new LogItem
+                                                lock (_logLock) LogBuffer.Add(new LogItem
                                                 {
                                                     Time = DateTime.Now,
                                                     FileName = folderName,
@@ -994,6 +1009,7 @@ namespace ClassiNy2
                     if (data.NoHistory == false && HistoryList.Count > 0)
                     {
                         HistoryManager.AppendRange(HistoryList);
+                        HistoryList.Clear();
                     }
 
                     return processed;
@@ -1054,7 +1070,7 @@ namespace ClassiNy2
                 if (skipReason != SkipReason.None)
                 {
                     // 除外ファイルはLogBufferに記録
-                    LogBuffer.Add(new LogItem
+                    lock (_logLock) LogBuffer.Add(new LogItem
                     {
                         Time = DateTime.Now,
                         FileName = fileName,
@@ -1098,7 +1114,7 @@ namespace ClassiNy2
 
                                 File.Move(filePath, targetPath);
 
-                                LogBuffer.Add(new LogItem
+                                lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
                                     FileName = fileName,
@@ -1207,7 +1223,7 @@ namespace ClassiNy2
 
                         await CopyFileCancellableAsync(filePath, dstPath, token);
 
-                        LogBuffer.Add(new LogItem
+                        lock (_logLock) LogBuffer.Add(new LogItem
                         {
                             Time = DateTime.Now,
                             FileName = fileName,
@@ -1231,7 +1247,7 @@ namespace ClassiNy2
                     }
                     catch (Exception ex)
                     {
-                        LogBuffer.Add(new LogItem
+                        lock (_logLock) LogBuffer.Add(new LogItem
                         {
                             Time = DateTime.Now,
                             FileName = fileName,
@@ -1365,7 +1381,7 @@ namespace ClassiNy2
                             // is deleted instead of moved.
                             FileUtil.Delete(filePath);
 
-                            LogBuffer.Add(new LogItem
+                            lock (_logLock) LogBuffer.Add(new LogItem
                             {
                                 Time = DateTime.Now,
                                 FileName = fileName,
@@ -1441,7 +1457,7 @@ namespace ClassiNy2
                                         ? (isCopy ? "コピー（同名あり/上書き・一部失敗）" : "移動（同名あり/上書き・一部失敗）")
                                         : (isCopy ? "コピー（上書き）" : "移動（上書き）");
 
-                                LogBuffer.Add(new LogItem
+                                lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
                                     FileName = folderName,
@@ -1511,7 +1527,7 @@ namespace ClassiNy2
                             if (string.IsNullOrEmpty(operation))
                                 operation = "コピー";
 
-                            LogBuffer.Add(new LogItem
+                            lock (_logLock) LogBuffer.Add(new LogItem
                             {
                                 Time = DateTime.Now,
                                 FileName = folderName,
@@ -1535,7 +1551,7 @@ namespace ClassiNy2
                         }
                         catch (Exception ex)
                         {
-                            LogBuffer.Add(new LogItem
+                            lock (_logLock) LogBuffer.Add(new LogItem
                             {
                                 Time = DateTime.Now,
                                 FileName = folderName,
@@ -1565,7 +1581,7 @@ namespace ClassiNy2
                         if (string.IsNullOrEmpty(operation))
                             operation = "移動";
 
-                        LogBuffer.Add(new LogItem
+                        lock (_logLock) LogBuffer.Add(new LogItem
                         {
                             Time = DateTime.Now,
                             FileName = folderName,
@@ -1589,7 +1605,7 @@ namespace ClassiNy2
                     }
                     catch (Exception ex)
                     {
-                        LogBuffer.Add(new LogItem
+                        lock (_logLock) LogBuffer.Add(new LogItem
                         {
                             Time = DateTime.Now,
                             FileName = folderName,
@@ -1610,7 +1626,7 @@ namespace ClassiNy2
                 catch (Exception ex)
                 {
                     // Any other error is logged, and the loop goes on to the next file.
-                    LogBuffer.Add(new LogItem
+                    lock (_logLock) LogBuffer.Add(new LogItem
                     {
                         Time = DateTime.Now,
                         FileName = fileName,
@@ -1634,11 +1650,12 @@ namespace ClassiNy2
         // 親子関係（同一含む）チェック
         private static bool IsParentOrSame(string parentNorm, string childNorm)
         {
-            // This is a plain prefix test without a separator, so "c:\a" also counts as the parent
-            // of "c:\ab". Empty input is never a parent.
+            // A separator is appended to both, as in IsSubPath, so "c:\a" is not the parent of
+            // "c:\ab". Empty input is never a parent.
             return !string.IsNullOrEmpty(parentNorm)
                 && !string.IsNullOrEmpty(childNorm)
-                && childNorm.StartsWith(parentNorm, StringComparison.OrdinalIgnoreCase);
+                && (childNorm.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar)
+                    .StartsWith(parentNorm.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -1880,9 +1897,12 @@ namespace ClassiNy2
             {
                 token.ThrowIfCancellationRequested();
 
-                // 隠しファイルはスキップ
+                // 隠しファイルはスキップ（移動では元に残るので一部失敗とする）
                 if ((File.GetAttributes(file) & (FileAttributes.Hidden | FileAttributes.System)) != 0)
+                {
+                    result.PartialFail |= !isCopy;
                     continue;
+                }
 
                 string name = Path.GetFileName(file);
                 string dstFile = Path.Combine(dstFolder, name);
@@ -1944,9 +1964,12 @@ namespace ClassiNy2
             {
                 token.ThrowIfCancellationRequested();
 
-                // 隠しフォルダはスキップ
+                // 隠しフォルダはスキップ（移動では元に残るので一部失敗とする）
                 if ((File.GetAttributes(subDir) & (FileAttributes.Hidden | FileAttributes.System)) != 0)
+                {
+                    result.PartialFail |= !isCopy;
                     continue;
+                }
 
                 string name = Path.GetFileName(subDir);
                 string dstSub = Path.Combine(dstFolder, name);
@@ -2258,9 +2281,10 @@ namespace ClassiNy2
         {
             if (HistoryManager.TempHistoryList.Count == 0) return;
 
-            // The last temp history item is taken to be the entry for the file just moved or
-            // copied.
+            // The last temp history item is rewritten only when it is the entry for the file just
+            // moved or copied; a condition without history has none.
             var lastItem = HistoryManager.TempHistoryList[HistoryManager.TempHistoryList.Count - 1];
+            if (Path.Combine(lastItem.DestFolder, lastItem.FileName) != oldPath) return;
             lastItem.FileName = Path.GetFileName(newPath);
             lastItem.DestFolder = Path.GetDirectoryName(newPath);
 
@@ -2883,7 +2907,9 @@ namespace ClassiNy2
                 foreach (var ext in KnownExtensions)
                 {
                     string dotExt = "." + ext;
-                    int pos = fileName.IndexOf(dotExt);
+                    // Only a whole part counts: ".dat" in "a.dates.txt" is not an extension.
+                    var m = Regex.Match(fileName, Regex.Escape(dotExt) + @"(?=\.|$)");
+                    int pos = m.Success ? m.Index : -1;
                     if (pos >= 0)
                     {
                         count++;

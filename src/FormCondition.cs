@@ -162,8 +162,9 @@ namespace ClassiNy2
         private void ButtonOk_Click(object sender, EventArgs e)
         {
             // The source folder is required only when the individual source option is selected.
-            // With the main-screen source, an empty box is accepted.
-            if (textBoxSrcFolder.Text == "" && radioButtonSubFolder.Checked)
+            // With the main-screen source, an empty box is accepted. Spaces alone count as empty,
+            // because the value is trimmed when it is stored.
+            if (textBoxSrcFolder.Text.Trim() == "" && radioButtonSubFolder.Checked)
             {
                 MessageBox.Show("個別振り分け元フォルダが設定されていません。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textBoxSrcFolder.Focus();
@@ -183,7 +184,7 @@ namespace ClassiNy2
                 return;
             }
 
-            if (textBoxDestFolder.Text == "")
+            if (textBoxDestFolder.Text.Trim() == "")
             {
                 MessageBox.Show("振り分け先フォルダが設定されていません。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textBoxDestFolder.Focus();

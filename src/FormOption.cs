@@ -61,8 +61,8 @@ public partial class FormOption : Form
         textBoxDoubtFolder.Text = ConfigManager.Current.DoubtFolder;
         textBoxDoubtFolder.Enabled = doubtButtonsClassify[1].Checked;
         buttonRefDoubtFolder.Enabled = doubtButtonsClassify[1].Checked;
-        // This runs after lines 59 and 60, so the enabled state of the folder box and its button
-        // ends up set by the two suspicious-file check boxes.
+        // This runs after lines 59 and 60, so the folder box and its button are enabled only while
+        // a suspicious-file check box is on and the quarantine radio button is chosen.
         SuspiciousFile_CheckedChanged();
 
         // 振り分けないファイル
@@ -237,8 +237,8 @@ public partial class FormOption : Form
 
         radioButtonNoClassify0.Enabled = check;
         radioButtonNoClassify1.Enabled = check;
-        textBoxDoubtFolder.Enabled = check;
-        buttonRefDoubtFolder.Enabled = check;
+        textBoxDoubtFolder.Enabled = check && doubtButtonsClassify[1].Checked;
+        buttonRefDoubtFolder.Enabled = check && doubtButtonsClassify[1].Checked;
     }
 
     private void RadioButtonNoClassify_CheckedChanged(object sender, EventArgs e)

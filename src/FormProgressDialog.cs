@@ -164,10 +164,11 @@ namespace ClassiNy2
 				{
 					// Directory.Move cannot cross volumes, so across roots the data is copied and
 					// the source deleted. File.Copy with false throws if the target exists, which
-					// ends in a 逆移動失敗 record.
+					// ends in a 逆移動失敗 record; so does a folder that kept some of its files.
 					if (isDirectory)
 					{
-						CopyDirectory(srcPath, dstPath);
+						if (!CopyDirectory(srcPath, dstPath))
+							throw new IOException("（同名ファイルあり）");
 						Directory.Delete(srcPath, true);
 					}
 					else
@@ -181,15 +182,15 @@ namespace ClassiNy2
 				else
 				{
 					// On the same root an existing target is deleted first, so the moved item
-					// replaces it.
+					// replaces it. A target that is the item itself is kept.
 					if (isDirectory)
 					{
-						if (Directory.Exists(dstPath)) Directory.Delete(dstPath, true);
+						if (Directory.Exists(dstPath) && dstPath != srcPath) Directory.Delete(dstPath, true);
 						Directory.Move(srcPath, dstPath);
 					}
 					else
 					{
-						if (File.Exists(dstPath))
+						if (File.Exists(dstPath) && dstPath != srcPath)
 						{
 							File.Delete(dstPath);
 						}
@@ -220,11 +221,12 @@ namespace ClassiNy2
 			);
 		}
 
-		// サブフォルダ対応
-		static void CopyDirectory(string srcDir, string dstDir)
+		// サブフォルダ対応。すべてのファイルをコピーできたときだけ true
+		static bool CopyDirectory(string srcDir, string dstDir)
 		{
-			if (!Directory.Exists(srcDir)) return;
+			if (!Directory.Exists(srcDir)) return true;
 			if (!Directory.Exists(dstDir)) Directory.CreateDirectory(dstDir);
+			bool all = true;
 			// フォルダの属性をコピー
 			File.SetAttributes(dstDir, File.GetAttributes(srcDir));
 			// ファイルをコピー
@@ -235,14 +237,17 @@ namespace ClassiNy2
 				// Files already present at the destination are kept, not overwritten.
 				if (!File.Exists(dstFile))
 					File.Copy(file, dstFile, false);
+				else
+					all = false;
 			}
 			// サブフォルダ
 			foreach (var dir in Directory.GetDirectories(srcDir))
 			{
 				var name = Path.GetFileName(dir);
 				var dstSub = Path.Combine(dstDir, name);
-				CopyDirectory(dir, dstSub);
+				all &= CopyDirectory(dir, dstSub);
 			}
+			return all;
 
 		}
 	}

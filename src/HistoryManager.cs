@@ -141,7 +141,7 @@ namespace ClassiNy2
 		// =========================
 		// Load
 		// =========================
-		public static List<HistoryItem> Load()
+		public static List<HistoryItem> Load(bool forSave = false)
 		{
 			var list = new List<HistoryItem>();
 
@@ -186,7 +186,8 @@ namespace ClassiNy2
 			{
 				// まだ吐かれていない・削除された場合
 				// 空リストを返し振り分け作業だけは続けられるようにひとまずしとく
-				return new List<HistoryItem>();
+				// 保存のための読み込みでは null を返し、読めなかった履歴を上書きしない
+				return forSave ? null : new List<HistoryItem>();
 			}
 
 			return list;
@@ -195,7 +196,7 @@ namespace ClassiNy2
 		// =========================
 		// Save
 		// =========================
-		public static void Save(List<HistoryItem> list)
+		public static bool Save(List<HistoryItem> list)
 		{
 			// HistMax counts hundreds: HistMax 5 keeps the 500 newest entries. With HistDel off
 			// the limit is 0, meaning no trimming.
@@ -225,10 +226,13 @@ namespace ClassiNy2
 					if (File.Exists(backup))
 						File.Delete(backup);
 				}
+				else
+					return false;
 			}
 			catch (IOException)
 			{
 			}
+			return true;
 		}
 
 
@@ -243,14 +247,18 @@ namespace ClassiNy2
 
 		public static void Append(HistoryItem item)
 		{
-			var list = Load();
+			var list = Load(true);
+			if (list == null)
+				return;
 			list.Add(item);
 			Save(list);
 		}
 
 		public static void AppendRange(IEnumerable<HistoryItem> items)
 		{
-			var list = Load();
+			var list = Load(true);
+			if (list == null)
+				return;
 			list.AddRange(items);
 			Save(list);
 		}
@@ -293,13 +301,14 @@ namespace ClassiNy2
 			if (TempHistoryList.Count == 0)
 				return;
 
-			var list = Load();
+			// An unreadable or unwritten history keeps the buffer, so the next commit tries again.
+			var list = Load(true);
+			if (list == null)
+				return;
 			list.AddRange(TempHistoryList);
 
-			// The buffer is cleared before Save, and Save swallows IOException, so cleared entries
-			// are not retried.
-			TempHistoryList.Clear();
-			Save(list);
+			if (Save(list))
+				TempHistoryList.Clear();
 		}
 
 		// Utility functions

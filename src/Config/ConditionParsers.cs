@@ -47,10 +47,10 @@ namespace ClassiNy2.Config
             var delims = new[] { '*', '?', '|', '<', '>', '"',
                 '\u0001', '\u0002', '\u0003', '\u0004', '\u0005', '\u0006',
                 '\u0007', '\u0010', '\u0011', '\u0013', '\u0014', '\u0015',
-                '\u0016', '\u0017', '\u0018', '\u0019', '"' };
+                '\u0016', '\u0017', '\u0018', '\u0019', '"', '/' };
 
             // The folder ends at the first flag or detail marker; a folder name containing '*',
-            // '?', '|', '<', '>' or '"' would be cut short at that character.
+            // '?', '|', '<', '>', '"' or '/' would be cut short at that character.
             var delimIdx = rest.IndexOfAny(delims);
             if (delimIdx < 0)
                 delimIdx = rest.Length;
@@ -83,8 +83,6 @@ namespace ClassiNy2.Config
 
             // 転送先フォルダ指定（ナビゲーション）
             var angleIdx = flags.IndexOf('<');
-            // '/' is not among the delimiters, so a source folder written after '/' stays inside
-            // data.Folder when no other flag comes before it.
             var slashIdx = flags.IndexOf('/');
             // '<' wins over '/', and the source folder runs to the end of the string.
             if (angleIdx >= 0)
@@ -160,7 +158,7 @@ namespace ClassiNy2.Config
         {
             // ファイルサイズ1
             var sizeIdx = flags.IndexOf('\u0005');
-            if (sizeIdx >= 0 && flags.Length >= sizeIdx + 9)
+            if (sizeIdx >= 0 && flags.Length >= sizeIdx + 8)
             {
                 data.Size1.Enabled = flags[sizeIdx + 1] == '1';
                 data.Size1.Size = int.Parse(flags.Substring(sizeIdx + 2, 4));
@@ -170,7 +168,7 @@ namespace ClassiNy2.Config
 
             // ファイルサイズ2
             sizeIdx = flags.IndexOf('\u0006');
-            if (sizeIdx >= 0 && flags.Length >= sizeIdx + 9)
+            if (sizeIdx >= 0 && flags.Length >= sizeIdx + 8)
             {
                 data.Size2.Enabled = flags[sizeIdx + 1] == '1';
                 data.Size2.Size = int.Parse(flags.Substring(sizeIdx + 2, 4));
@@ -209,9 +207,10 @@ namespace ClassiNy2.Config
 
             limit.Enabled = flags[idx + 1] == '1';
 
-            // Two leading digits choose date mode: YYYYMMDD followed by a compare digit. Otherwise
-            // it reads a two-digit number, a mode digit and a compare digit.
-            if (char.IsDigit(flags[idx + 2]) && char.IsDigit(flags[idx + 3]))
+            // Date mode is YYYYMMDD followed by a compare digit; the count form is a two-digit
+            // number, a mode digit and a compare digit, so only the date form has a digit at
+            // idx + 6.
+            if (flags.Length > idx + 6 && char.IsDigit(flags[idx + 6]))
             {
                 // 日付指定モード
                 limit.Year = int.Parse(flags.Substring(idx + 2, 4));

@@ -93,10 +93,19 @@ namespace ClassiNy2.Models
 
         public ConditionEditData Clone()
         {
-            // MemberwiseClone is shallow: the clone shares the keyword lists and all nested
-            // condition objects with the original, so editing Size1 on a copy also changes the
-            // source.
-            return (ConditionEditData)MemberwiseClone();
+            // The keyword lists and the nested conditions are copied too, so editing Size1 on a
+            // copy leaves the source as it was.
+            var c = (ConditionEditData)MemberwiseClone();
+            c.IncludeKeywords = new List<string>(IncludeKeywords);
+            c.ExcludeKeywords = new List<string>(ExcludeKeywords);
+            c.Size1 = Size1.Clone();
+            c.Size2 = Size2.Clone();
+            c.TimestampFolder = TimestampFolder.Clone();
+            c.Limit1 = Limit1.Clone();
+            c.Limit2 = Limit2.Clone();
+            c.Limit3 = Limit3.Clone();
+            c.Limit4 = Limit4.Clone();
+            return c;
         }
 
         /// <summary>
@@ -210,6 +219,11 @@ namespace ClassiNy2.Models
             public int Unit;
             public int Compare;
 
+            public SizeCondition Clone()
+            {
+                return (SizeCondition)MemberwiseClone();
+            }
+
             public string ToOldFormat()
             {
                 if (!Enabled) return "0";
@@ -288,6 +302,11 @@ namespace ClassiNy2.Models
             public int Number;
             public int Mode;
             public int Compare;
+
+            public TimestampLimitCondition Clone()
+            {
+                return (TimestampLimitCondition)MemberwiseClone();
+            }
 
             public string ToOldFormat()
             {

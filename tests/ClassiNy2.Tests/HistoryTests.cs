@@ -51,6 +51,40 @@ public class HistoryTests
     }
 
     [Fact]
+    public void AnOverwriteWithAnExtensionChangeMovesBackWhole()
+    {
+        string dir = Ui.Reset();
+        Ui.Write(Path.Combine(dir, "dst"), "a.dat", "old");
+        ConfigManager.Current.SameName0 = 2;   // overwrite
+        ConfigManager.Current.ExtBefore[0] = "dat";
+        ConfigManager.Current.ExtAfter[0] = "bin";
+        var (main, src, _) = SortTwo(dir, "a.dat");
+        using var history = new FormHistory();
+        history.Show();
+        foreach (ListViewItem item in Ui.Find<ListView>(history, "listViewHistory").Items)
+            item.Selected = true;
+
+        Ui.Answer(f => f is FormProgressDialog && Ui.Find<Button>(f, "btnCancel").Text == "閉じる" && Ui.Press(Ui.Find<Button>(f, "btnCancel")));
+        Ui.Click(history, "MenuReverseMove_Click");
+        Assert.Equal("x", File.ReadAllText(Path.Combine(src, "a.bin")));
+        main.Dispose();
+    }
+
+    [Fact]
+    public void AHistoryHeldByAnotherProgramIsNotOverwrittenAndTheRunIsWrittenLater()
+    {
+        string dir = Ui.Reset();
+        var (main, src, _) = SortTwo(dir, "a.txt");
+        Ui.Write(src, "b.txt");
+        using (new FileStream("History.cnh", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            Sort(main);
+        Ui.Write(src, "c.txt");
+        Sort(main);
+        Assert.Equal(new[] { "a.txt", "b.txt", "c.txt" }, HistoryManager.Load().Select(h => h.FileName));
+        main.Dispose();
+    }
+
+    [Fact]
     public void OpeningADangerousFileWarnsFirst()
     {
         string dir = Ui.Reset();

@@ -10,7 +10,7 @@ namespace ClassiNy2.Tests;
 public class RuleTests
 {
     [Fact]
-    public void OldCond2TextReadsBackItsFlagsSizesAndSourceFolder()
+    public void OldCond2TextReadsBackItsFlagsSizesLimitsAndSourceFolder()
     {
         var data = new ConditionData
         {
@@ -24,6 +24,18 @@ public class RuleTests
         Assert.Equal("セット", back.SetName);
         Assert.Equal(new[] { "abc" }, back.IncludeKeywords);
         Assert.Equal(new[] { "x" }, back.ExcludeKeywords);
+
+        // Limits written as a count and as a date, and a size block at the very end.
+        var tail = ConditionParsers.ParseOldFormat("k", new ConditionData
+        {
+            Folder = @"D:\dest",
+            Limit1 = { Enabled = true, Number = 12, Mode = 1, Compare = 2 },
+            Limit2 = { Enabled = true, Year = 2024, Month = 3, Day = 4, Compare = 1 }
+        }.ToOldCond2());
+        Assert.Equal((12, 1, 2, 0), (tail.Limit1.Number, tail.Limit1.Mode, tail.Limit1.Compare, tail.Limit1.Year));
+        Assert.Equal((2024, 3, 4, 1), (tail.Limit2.Year, tail.Limit2.Month, tail.Limit2.Day, tail.Limit2.Compare));
+        var sizeLast = ConditionParsers.ParseOldFormat("k", new ConditionData { Folder = @"D:\dest", Size1 = { Enabled = true, Size = 5, Unit = 1 } }.ToOldCond2());
+        Assert.Equal((true, 5, 1, @"D:\dest"), (sizeLast.Size1.Enabled, sizeLast.Size1.Size, sizeLast.Size1.Unit, sizeLast.Folder));
     }
 
     [Fact]

@@ -101,6 +101,7 @@ public class SortTests
         Ui.Write(src, "report_2024.txt");
         Ui.Write(src, "photo.jpg");
         string blocker = Ui.Write(dir, "blocker.txt");
+        Condition("元なし", "report", Path.Combine(dir, "out"), ownSource: Path.Combine(dir, "missing"));
         Condition("壊れ", "report", Path.Combine(blocker, "sub"));
         Condition("写真", "photo", Path.Combine(dir, "photos"));
         UseSource(src);
@@ -108,10 +109,58 @@ public class SortTests
         main.Show();
 
         var rows = Sort(main);
+        Assert.StartsWith("処理失敗", rows.Single(r => r[0] == "元なし")[2]);
         Assert.StartsWith("処理失敗", rows.Single(r => r[0] == "壊れ")[2]);
         Assert.Equal("移動", rows.Single(r => r[0] == "写真")[2]);
         Assert.True(File.Exists(Path.Combine(src, "report_2024.txt")));
         Assert.True(File.Exists(Path.Combine(dir, "photos", "photo.jpg")));
+    }
+
+    [Fact]
+    public void ADestinationBesideTheSourceIsNoChildAndANoHistoryConditionLeavesOtherEntries()
+    {
+        string dir = Ui.Reset();
+        string src = Path.Combine(dir, "src"), dst = Path.Combine(dir, "src_sorted");
+        Ui.Write(src, "report_2024.txt");
+        Ui.Write(src, "data.dat");
+        Condition("報告", "report", dst);
+        Condition("履歴なし", "data", Path.Combine(dir, "data")).NoHistory = true;
+        FormMain.DumpCondList();
+        UseSource(src);
+        ConfigManager.Current.ExtBefore[0] = "dat";
+        ConfigManager.Current.ExtAfter[0] = "bin";
+        using var main = new FormMain();
+        main.Show();
+
+        Sort(main);
+        Assert.True(File.Exists(Path.Combine(dst, "report_2024.txt")));
+        Assert.True(File.Exists(Path.Combine(dir, "data", "data.bin")));
+        var h = HistoryManager.Load().Single();
+        Assert.Equal(("report_2024.txt", dst), (h.FileName, h.DestFolder));
+    }
+
+    [Fact]
+    public void FoldersMergeIntoExistingOnesKeepWhatWasLeftAndAreRecordedOnce()
+    {
+        string dir = Ui.Reset();
+        string srcA = Path.Combine(dir, "a"), srcB = Path.Combine(dir, "b"), dst = Path.Combine(dir, "dst");
+        Ui.Write(srcA, "proj1/x.txt");
+        Ui.Write(srcA, "proj1/.keep");
+        Ui.Write(srcB, "proj2/y.txt");
+        Ui.Write(dst, "proj1/old.txt");
+        Condition("フォルダ", "proj", dst).FolderOnly = true;
+        FormMain.DumpCondList();
+        UseSource(srcA);
+        UseSource(srcB);
+        ConfigManager.Current.SameName1 = 2;   // overwrite
+        using var main = new FormMain();
+        main.Show();
+
+        Sort(main);
+        Assert.Equal(new[] { "old.txt", "x.txt" }, Directory.GetFiles(Path.Combine(dst, "proj1")).Select(Path.GetFileName).OrderBy(n => n));
+        Assert.True(File.Exists(Path.Combine(srcA, "proj1", ".keep")));   // a hidden file is not merged, so its folder stays
+        Assert.True(File.Exists(Path.Combine(dst, "proj2", "y.txt")));
+        Assert.Equal(new[] { "proj1", "proj2" }, HistoryManager.Load().Select(h => h.FileName));
     }
 
     [Fact]
