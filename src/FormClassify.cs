@@ -1650,12 +1650,11 @@ namespace ClassiNy2
         // 親子関係（同一含む）チェック
         private static bool IsParentOrSame(string parentNorm, string childNorm)
         {
-            // A separator is appended to both, as in IsSubPath, so "c:\a" is not the parent of
-            // "c:\ab". Empty input is never a parent.
+            // IsSubPath appends a separator, so "c:\a" is not the parent of "c:\ab". Empty input
+            // is never a parent.
             return !string.IsNullOrEmpty(parentNorm)
                 && !string.IsNullOrEmpty(childNorm)
-                && (childNorm.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar)
-                    .StartsWith(parentNorm.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
+                && IsSubPath(parentNorm, childNorm);
         }
 
         /// <summary>
@@ -2003,7 +2002,7 @@ namespace ClassiNy2
 
 
         // 親子関係チェック
-        private bool IsSubPath(string parent, string child)
+        private static bool IsSubPath(string parent, string child)
         {
             // Appending a separator keeps "C:\a" from being treated as the parent of "C:\ab".
             string parentNorm = Path.GetFullPath(parent).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
