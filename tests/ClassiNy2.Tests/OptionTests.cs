@@ -5,9 +5,10 @@ namespace ClassiNy2.Tests;
 
 public class OptionTests
 {
-    static Func<Form, bool> OnOption(Action<Form> act) => f =>
+    /// <summary>A dialog step that acts on the form once it is a T.</summary>
+    static Func<Form, bool> On<T>(Action<Form> act) where T : Form => f =>
     {
-        if (f is not FormOption)
+        if (f is not T)
             return false;
         act(f);
         return true;
@@ -28,7 +29,7 @@ public class OptionTests
         main.Show();
 
         Ui.Answer(
-            OnOption(f =>
+            On<FormOption>(f =>
             {
                 Ui.Find<TextBox>(f, "textBoxNgKeyword").Text = "tmp";
                 Ui.Find<RadioButton>(f, "radioButtonSameSize2").Checked = true;
@@ -36,16 +37,13 @@ public class OptionTests
                 Ui.Find<NumericUpDown>(f, "numericUpDownCycle").Value = 1;
                 f.BeginInvoke(new Action(() => Ui.Click(f, "ButtonExtAdd_Click")));   // its tab is not shown
             }),
-            f =>
+            On<FormExtension>(f =>
             {
-                if (f is not FormExtension)
-                    return false;
                 Ui.Find<TextBox>(f, "textBoxBefore").Text = "jpeg";
                 Ui.Find<TextBox>(f, "textBoxAfter").Text = "jpg";
                 Ui.Press(Ui.Find<Button>(f, "buttonOk"));
-                return true;
-            },
-            OnOption(f => Ui.Press(Ui.Find<Button>(f, "buttonOk"))));
+            }),
+            On<FormOption>(f => Ui.Press(Ui.Find<Button>(f, "buttonOk"))));
         Ui.Click(main, "MenuOption_Click");
 
         var timer = Ui.Field<System.Windows.Forms.Timer>(main, "timerCycle");
@@ -55,7 +53,7 @@ public class OptionTests
         ConfigManager.Load(Path.Combine(Application.StartupPath, "ClassiNy.ini"));
         string ng = null, rule = null;
         bool overwrite = false;
-        Ui.Answer(OnOption(f =>
+        Ui.Answer(On<FormOption>(f =>
         {
             ng = Ui.Find<TextBox>(f, "textBoxNgKeyword").Text;
             overwrite = Ui.Find<RadioButton>(f, "radioButtonSameSize2").Checked;
@@ -83,24 +81,12 @@ public class OptionTests
         var item = new FormExtension.ExtChangeItem { Before = "old", After = "x" };
         using var form = new FormExtension(item);
         var seen = new List<string>();
-        Ui.Answer(
-            f =>
-            {
-                if (f is not FormExtension)
-                    return false;
-                Ui.Find<TextBox>(f, "textBoxBefore").Text = " ";
-                Ui.Press(Ui.Find<Button>(f, "buttonOk"));
-                return true;
-            },
-            Ui.Reply(DialogResult.OK, seen),
-            f =>
-            {
-                if (f is not FormExtension)
-                    return false;
-                Ui.Find<TextBox>(f, "textBoxBefore").Text = "png";
-                Ui.Press(Ui.Find<Button>(f, "buttonOk"));
-                return true;
-            });
+        Func<Form, bool> EnterBefore(string text) => On<FormExtension>(f =>
+        {
+            Ui.Find<TextBox>(f, "textBoxBefore").Text = text;
+            Ui.Press(Ui.Find<Button>(f, "buttonOk"));
+        });
+        Ui.Answer(EnterBefore(" "), Ui.Reply(DialogResult.OK, seen), EnterBefore("png"));
         Assert.Equal(DialogResult.OK, form.ShowDialog());
         Assert.Equal("変更前拡張子が設定されていません。", seen.Single());
         Assert.Equal(("png", "x"), (item.Before, item.After));
