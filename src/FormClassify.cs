@@ -2245,7 +2245,7 @@ namespace ClassiNy2
 
             // There are 20 rule slots and the first one that matches wins. Comparison ignores case
             // and the leading dot.
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < AppConstants.EXT_CHANGE_MAX; i++)
             {
                 string before = ConfigManager.Current.ExtBefore[i];
                 string after = ConfigManager.Current.ExtAfter[i];

@@ -83,7 +83,7 @@ namespace ClassiNy2
         {
             // The history always holds exactly 10 slots; unused slots are written as empty strings
             // rather than left with old values.
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < AppConstants.EXPIMP_FILE_MAX; i++)
             {
                 if (i < comboBoxImport.Items.Count)
                 {
@@ -285,18 +285,18 @@ namespace ClassiNy2
                 return false;
             }
 
-            if (cols.Length < 28)
+            if (cols.Length < AppConstants.IMPORT_ITEM_MAX_OLDVER)
             {
                 AddError(csvLineNo, 0, "列数が不足しています");
                 return false;
             }
 
-            if (cols.Length == 28)
+            if (cols.Length == AppConstants.IMPORT_ITEM_MAX_OLDVER)
             {
                 // A 28-column row is padded to 30 so ImportRowFactory.FromColumns always sees 30
                 // columns; column 10 and the two added columns are forced to "0", so any value a
                 // 28-column file had in column 10 is overwritten.
-                Array.Resize(ref cols, 30);
+                Array.Resize(ref cols, AppConstants.IMPORT_ITEM_MAX);
                 cols[10] = "0";
                 cols[28] = "0";
                 cols[29] = "0";
@@ -339,12 +339,12 @@ namespace ClassiNy2
                 comboBoxImport.Items.Insert(0, currentText);
             }
             // The list is trimmed from the end, so the oldest entries beyond 10 are dropped.
-            while (comboBoxImport.Items.Count > 10)
+            while (comboBoxImport.Items.Count > AppConstants.EXPIMP_FILE_MAX)
             {
                 comboBoxImport.Items.RemoveAt(comboBoxImport.Items.Count - 1);
             }
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < AppConstants.EXPIMP_FILE_MAX; i++)
             {
                 ConfigManager.Current.ImpFiles[i] =
                     i < comboBoxImport.Items.Count

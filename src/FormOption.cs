@@ -115,7 +115,7 @@ public partial class FormOption : Form
         // The settings hold exactly 20 before/after extension slots. Only slots with text on
         // either side become rows, so blank slots in the middle close up, and rows are listed in
         // slot order.
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < AppConstants.EXT_CHANGE_MAX; i++)
         {
             string before = ConfigManager.Current.ExtBefore[i];
             string after = ConfigManager.Current.ExtAfter[i];
@@ -151,7 +151,7 @@ public partial class FormOption : Form
         ConfigManager.Current.FileUsing = checkBoxFileUsing.Checked;
 
         // 拡張子変更
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < AppConstants.EXT_CHANGE_MAX; i++)
         {
             // All 20 slots are blanked first. Without this, slots left over after a row is deleted
             // would keep their old rules when the file is saved.
@@ -164,7 +164,7 @@ public partial class FormOption : Form
         foreach (ListViewItem item in ListViewExt.Items)
         {
             // This stops at 20 rows so the write never goes past the 20 slots.
-            if (idx >= 20) break;
+            if (idx >= AppConstants.EXT_CHANGE_MAX) break;
             ConfigManager.Current.ExtBefore[idx] = item.SubItems[0].Text;
             ConfigManager.Current.ExtAfter[idx] = item.SubItems[1].Text;
             idx++;
@@ -458,7 +458,7 @@ public partial class FormOption : Form
     {
         // Add is disabled once the list holds 20 rows, which keeps the list within the number of
         // slots that can be saved.
-        buttonExtAdd.Enabled = ListViewExt.Items.Count < 20;
+        buttonExtAdd.Enabled = ListViewExt.Items.Count < AppConstants.EXT_CHANGE_MAX;
         buttonExtEdit.Enabled = ListViewExt.SelectedItems.Count != 0;
         buttonExtDel.Enabled = ListViewExt.SelectedItems.Count != 0;
     }

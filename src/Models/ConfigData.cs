@@ -55,8 +55,8 @@ namespace ClassiNy2.Models
         /// <summary>
         /// The ten slots start as null strings, so readers must handle null entries.
         /// </summary>
-        public string[] ExpFiles { get; set; } = new string[10];   // エキスポートファイル文字列配列
-        public string[] ImpFiles { get; set; } = new string[10];   // インポートファイル文字列配列
+        public string[] ExpFiles { get; set; } = new string[AppConstants.EXPIMP_FILE_MAX];   // エキスポートファイル文字列配列
+        public string[] ImpFiles { get; set; } = new string[AppConstants.EXPIMP_FILE_MAX];   // インポートファイル文字列配列
         /// <summary>
         /// This is the only setting that defaults to on.
         /// </summary>
@@ -92,8 +92,8 @@ namespace ClassiNy2.Models
         /// <summary>
         /// ExtBefore and ExtAfter are parallel by index, 20 slots each, and start as null.
         /// </summary>
-        public string[] ExtBefore { get; set; } = new string[20];   // 分類前の拡張子配列
-        public string[] ExtAfter { get; set; } = new string[20];    // 分類後の拡張子配列
+        public string[] ExtBefore { get; set; } = new string[AppConstants.EXT_CHANGE_MAX];   // 分類前の拡張子配列
+        public string[] ExtAfter { get; set; } = new string[AppConstants.EXT_CHANGE_MAX];    // 分類後の拡張子配列
         public string ClassiNyVer { get; set; }         // ClassiNyのバージョン
         public bool HwndTop { get; set; }              // ClassiNyがいつでも最上部に表示される (1:On 0:Off)
     }

@@ -34,8 +34,7 @@ namespace ClassiNy2.Utility
             fw.cbSize = (uint)Marshal.SizeOf(fw);
             fw.hwnd = handle;
 
-            // FLASHW_ALL | FLASHW_TIMERNOFG
-            fw.dwFlags = 0x0F;
+            fw.dwFlags = FLASHW_ALL | FLASHW_TIMERNOFG;
             // count sets how many times the window flashes; the default is 5.
             fw.uCount = count;      // 点滅回数
             fw.dwTimeout = 0;       // 0 = 標準
