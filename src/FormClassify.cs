@@ -187,8 +187,7 @@ namespace ClassiNy2
 
             // The set name is read once here for the title. The worker reads the condition again
             // by index.
-            var cond = FormMain.CondList[singleIndex];
-            _singleSetName = cond.SetName;
+            _singleSetName = FormMain.CondList[singleIndex].SetName;
         }
 
         private void InitializeMyComponents()
@@ -246,10 +245,9 @@ namespace ClassiNy2
             bool stopFlag = false;
             IsRunning = true;
 
-            string titleSuffix = _mode == ClassifyMode.SingleCondition
+            Text = _mode == ClassifyMode.SingleCondition
                 ? $"振り分け実行 -［{_singleSetName}］"
                 : $"振り分け実行 -［すべての条件］";
-            this.Text = titleSuffix;
 
             // ここで停止ボタンを押せる状態に
             btnStop.Text = "STOP！";
@@ -318,11 +316,10 @@ namespace ClassiNy2
                 lblProcFolder.Text = "";
                 lblProcFile.Text = "";
 
-                string titleSuffix2 =
+                Text =
                     _mode == ClassifyMode.SingleCondition
                         ? $"振り分け完了 -［{_singleSetName}］"
                         : "振り分け完了 -［すべての条件］";
-                this.Text = titleSuffix2;
 
                 // Temp history is committed once per run, including a cancelled run.
                 HistoryManager.CommitTempHistory();
@@ -507,8 +504,7 @@ namespace ClassiNy2
                         // ② cond ベースで振り分け処理
                         try
                         {
-                            int processed = await RunFuriwakeCore(targetFolder, condIndex, token, subFolder).ConfigureAwait(false);
-                            total += processed;
+                            total += await RunFuriwakeCore(targetFolder, condIndex, token, subFolder).ConfigureAwait(false);
                         }
                         catch (Exception ex) when (ex is not OperationCanceledException)
                         {
@@ -552,7 +548,6 @@ namespace ClassiNy2
             if (string.IsNullOrWhiteSpace(baseDstFolder)) return processed;
 
             bool folderOnly = data.FolderOnly;
-            bool TargetFolder = data.TargetFolder;
 
             // デイリーバックアップモード優先
             if (data.DailyBackupMode)
@@ -567,7 +562,7 @@ namespace ClassiNy2
             string baseDstFolderOriginal = baseDstFolder; // ★ 最初の振り分け先ルート
 
             /*================= フォルダ単位処理 =================*/
-            if (folderOnly || TargetFolder)
+            if (folderOnly || data.TargetFolder)
             {
                 if (!Directory.Exists(targetFolder)) return processed;
                 if (!Directory.Exists(baseDstFolder))

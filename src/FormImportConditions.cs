@@ -374,17 +374,16 @@ namespace ClassiNy2
 
         private void ButtonFileOpen_Click(object sender, EventArgs e)
         {
-            string foldername = comboBoxImport.Text;
-            string folderPath = Path.Combine(foldername);
+            string filePath = Path.Combine(comboBoxImport.Text);
 
-            if (!File.Exists(folderPath))
+            if (!File.Exists(filePath))
             {
                 MessageBox.Show("ファイルが存在しません。", "ClassiNy2", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             DialogResult ret = MessageBox.Show(
-                $"{folderPath} を開きますか？",
+                $"{filePath} を開きますか？",
                 "確認",
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question,
@@ -400,7 +399,7 @@ namespace ClassiNy2
                     System.Diagnostics.Process.Start(
                         new System.Diagnostics.ProcessStartInfo
                         {
-                            FileName = folderPath,
+                            FileName = filePath,
                             UseShellExecute = true
                         }
                     );

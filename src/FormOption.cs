@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Windows;
 using System.Windows.Forms;
 using ClassiNy2.Config;
 

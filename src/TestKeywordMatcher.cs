@@ -338,7 +338,7 @@ namespace ClassiNy2
             // next.
             FormClassify fc = new FormClassify();
 
-            bool result = fc.IsMatchKeyword(
+            return fc.IsMatchKeyword(
                 t.File,
                 t.Keyword,
                 t.IgnoreCase,
@@ -348,8 +348,6 @@ namespace ClassiNy2
                 t.ExcludeOr,
                 t.IsRegex
             );
-
-            return result;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text;
+using ClassiNy2.Models;
 
 namespace ClassiNy2.Config
 {
@@ -29,16 +30,16 @@ namespace ClassiNy2.Config
         public bool IsRegexMode;
         public bool ShowCondTooltip;
 
-        public ClassiNy2.Models.ConditionEditData.SizeCondition Size1 = new();
-        public ClassiNy2.Models.ConditionEditData.SizeCondition Size2 = new();
-        public ClassiNy2.Models.ConditionEditData.TimestampFolderCondition TimestampFolder = new();
-        public ClassiNy2.Models.ConditionEditData.TimestampLimitCondition Limit1 = new();
-        public ClassiNy2.Models.ConditionEditData.TimestampLimitCondition Limit2 = new();
-        public ClassiNy2.Models.ConditionEditData.TimestampLimitCondition Limit3 = new();
-        public ClassiNy2.Models.ConditionEditData.TimestampLimitCondition Limit4 = new();
+        public ConditionEditData.SizeCondition Size1 = new();
+        public ConditionEditData.SizeCondition Size2 = new();
+        public ConditionEditData.TimestampFolderCondition TimestampFolder = new();
+        public ConditionEditData.TimestampLimitCondition Limit1 = new();
+        public ConditionEditData.TimestampLimitCondition Limit2 = new();
+        public ConditionEditData.TimestampLimitCondition Limit3 = new();
+        public ConditionEditData.TimestampLimitCondition Limit4 = new();
 
         /// <summary>ConditionEditData から ConditionData を生成する</summary>
-        public static ConditionData FromEditData(ClassiNy2.Models.ConditionEditData d)
+        public static ConditionData FromEditData(ConditionEditData d)
         {
             // Size, timestamp and limit objects are shared by reference with the edit data, so
             // changing one changes the other.

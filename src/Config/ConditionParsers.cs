@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ClassiNy2.Models;
 
 namespace ClassiNy2.Config
 {
@@ -15,9 +16,9 @@ namespace ClassiNy2.Config
         /// <param name="key">転送条件文字列</param>
         /// <param name="cond2">補助条件文字列</param>
         /// <returns>解析された振り分け条件</returns>
-        public static ClassiNy2.Models.ConditionEditData ParseOldFormat(string key, string cond2)
+        public static ConditionEditData ParseOldFormat(string key, string cond2)
         {
-            var data = new ClassiNy2.Models.ConditionEditData();
+            var data = new ConditionEditData();
 
             // Key の解析（キーワード//セット名）
             var doubleSlashIdx = key.IndexOf("//");
@@ -110,9 +111,9 @@ namespace ClassiNy2.Config
         /// <param name="key">cond1 文字列</param>
         /// <param name="cond2">cond2 文字列（\t区切り）</param>
         /// <returns>解析された振り分け条件</returns>
-        public static ClassiNy2.Models.ConditionEditData FromCondLines(string key, string cond2)
+        public static ConditionEditData FromCondLines(string key, string cond2)
         {
-            var data = new ClassiNy2.Models.ConditionEditData();
+            var data = new ConditionEditData();
 
             // Key の解析
             var doubleSlashIdx = key.IndexOf("//");
@@ -154,7 +155,7 @@ namespace ClassiNy2.Config
         }
 
         /// <summary>詳細条件（サイズ/日時/更新日の制限）を解析する</summary>
-        private static void ParseDetailConditions(string flags, ClassiNy2.Models.ConditionEditData data)
+        private static void ParseDetailConditions(string flags, ConditionEditData data)
         {
             // ファイルサイズ1
             var sizeIdx = flags.IndexOf('\u0005');
@@ -198,7 +199,7 @@ namespace ClassiNy2.Config
 
         /// <summary>制限条件を解析する</summary>
         private static void ParseLimit(string flags, char marker,
-            ClassiNy2.Models.ConditionEditData.TimestampLimitCondition limit)
+            ConditionEditData.TimestampLimitCondition limit)
         {
             // Unlike the size blocks, the length is not checked here, so a limit marker near the
             // end of the string throws.

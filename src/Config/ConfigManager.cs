@@ -51,12 +51,10 @@ namespace ClassiNy2.Config
 
             for (int i = 0; i < AppConstants.EXPIMP_FILE_MAX; i++)
             {
-                var expFile = iniFile.Read("Path", "ExpFile" + i, "");
                 // ExpFiles and ImpFiles are indexed directly, so those arrays must have at least
                 // EXPIMP_FILE_MAX entries.
-                Current.ExpFiles[i] = expFile;
-                var impFile = iniFile.Read("Path", "ImpFile" + i, "");
-                Current.ImpFiles[i] = impFile;
+                Current.ExpFiles[i] = iniFile.Read("Path", "ExpFile" + i, "");
+                Current.ImpFiles[i] = iniFile.Read("Path", "ImpFile" + i, "");
             }
 
             Current.FormWidth = ReadInt("Size", "FormWidth", 0);

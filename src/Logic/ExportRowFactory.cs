@@ -17,7 +17,7 @@ namespace ClassiNy2.Logic
         public static string[] ToColumns(ImportRow row)
         {
             // フィールド順は ConditionColumnsParser.Parse の逆変換として固定する。
-            return ClassiNy2.Logic.ConditionColumnsSerializer.ToColumns(
+            return ConditionColumnsSerializer.ToColumns(
                 row.ChkBox, row.SetName ?? "", row.MainFolder, row.SrcFolder ?? "", row.SubFolder,
                 row.KeywordOr, row.ExcludeOr, row.Keyword ?? "", row.DestFolder ?? "", row.CopyExec,
                 row.DailyBackupMode, row.IgnoreCase, row.IgnoreZenkaku, row.IgnoreKana, row.Compare,

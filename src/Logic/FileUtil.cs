@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using ClassiNy2.Config;
 
 namespace ClassiNy2.Logic
 {
@@ -88,9 +89,9 @@ namespace ClassiNy2.Logic
             {
                 // With DustBox on, the path goes to the recycle bin whether it is a file or a
                 // folder. A path that does not exist is silently skipped on both branches.
-                if (ClassiNy2.Config.ConfigManager.Current.DustBox)
+                if (ConfigManager.Current.DustBox)
                 {
-                    FileUtil.DeleteToRecycleBin(path);
+                    DeleteToRecycleBin(path);
                 }
                 else if (System.IO.Directory.Exists(path))
                 {

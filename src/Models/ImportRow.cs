@@ -1,3 +1,5 @@
+using ClassiNy2.Logic;
+
 namespace ClassiNy2.Models
 {
     /// <summary>
@@ -52,7 +54,7 @@ namespace ClassiNy2.Models
         {
             // Null strings become empty, and a null pattern becomes "000000000", unlike
             // ExportRowFactory, which writes "" for a null pattern.
-            return ClassiNy2.Logic.ConditionColumnsSerializer.ToColumns(
+            return ConditionColumnsSerializer.ToColumns(
                 ChkBox, SetName ?? "", MainFolder, SrcFolder ?? "", SubFolder,
                 KeywordOr, ExcludeOr, Keyword ?? "", DestFolder ?? "", CopyExec,
                 DailyBackupMode, IgnoreCase, IgnoreZenkaku, IgnoreKana, Compare,
