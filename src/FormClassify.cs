@@ -1033,7 +1033,7 @@ namespace ClassiNy2
                 token.ThrowIfCancellationRequested();
 
                 string fileName = Path.GetFileName(filePath);
-                string folderName = fileName;
+                string destFileName = fileName;
 
 
                 // Hidden or system files are skipped without a log entry.
@@ -1168,10 +1168,10 @@ namespace ClassiNy2
 
                         // フォルダ名に、②を利用する。
                         string parentRoot = baseDstFolder;
-                        string folderName1 = GenerateBackupFolderName(backupPattern, parentRoot);
+                        string folderBase = GenerateBackupFolderName(backupPattern, parentRoot);
 
                         // 実体フォルダは①だけ
-                        dailyBackupFolder = Path.Combine(parentRoot, folderName1);
+                        dailyBackupFolder = Path.Combine(parentRoot, folderBase);
                         Directory.CreateDirectory(dailyBackupFolder);
 
                         // 古いデイリーバックアップの削除
@@ -1307,8 +1307,8 @@ namespace ClassiNy2
                         newDst = Path.Combine(baseDstFolder, dateFolderPath);
                     }
                 }
-                // newName is the full destination path, and it changes if the file is renamed.
-                string newName = Path.Combine(newDst, fileName);
+                // newPath changes if the file is renamed.
+                string newPath = Path.Combine(newDst, fileName);
 
 
                 /*================= 親子関係 / 同一フォルダチェック =================*/
@@ -1409,7 +1409,7 @@ namespace ClassiNy2
                 /*================= 移動 / コピー / 上書き処理 =================*/
                 try
                 {
-                    if (File.Exists(newName))
+                    if (File.Exists(newPath))
                     {
                         SameNameAction action = (SameNameAction)ConfigManager.Current.SameName0;
 
@@ -1420,13 +1420,13 @@ namespace ClassiNy2
                                 continue;
 
                             case SameNameAction.Rename:
-                                newName = GetUniqueName(newName);
-                                folderName = Path.GetFileName(newName);
+                                newPath = GetUniqueName(newPath);
+                                destFileName = Path.GetFileName(newPath);
                                 operation = isCopy ? "コピー（リネーム）" : "移動（リネーム）";
                                 break;
 
                             case SameNameAction.Overwrite:
-                                var overwriteResult = await SafeOverwriteFileAsync(filePath, newName,
+                                var overwriteResult = await SafeOverwriteFileAsync(filePath, newPath,
                                     token, isCopy);
 
 
@@ -1435,7 +1435,7 @@ namespace ClassiNy2
                                     // If the destination vanished in the meantime, the flow falls
                                     // through to the normal move or copy, with operation still
                                     // empty.
-                                    if (!File.Exists(newName))
+                                    if (!File.Exists(newPath))
                                     {
                                         // 上書き失敗
                                         // 上書き対象ファイルが存在しない場合は【通常処理】に流す
@@ -1455,7 +1455,7 @@ namespace ClassiNy2
                                 lock (_logLock) LogBuffer.Add(new LogItem
                                 {
                                     Time = DateTime.Now,
-                                    FileName = folderName,
+                                    FileName = destFileName,
                                     Dest = newDst,
                                     Result = operation,
                                     SetName = data.SetName
@@ -1466,7 +1466,7 @@ namespace ClassiNy2
                                     HistoryManager.Add(new HistoryManager.HistoryItem
                                     {
                                         SettingName = data.SetName,
-                                        FileName = folderName,
+                                        FileName = destFileName,
                                         SrcFolder = Path.GetDirectoryName(filePath),
                                         DestFolder = newDst,
                                         Time = DateTime.Now,
@@ -1477,7 +1477,7 @@ namespace ClassiNy2
                                 // 上書き後の拡張子変更
                                 if (data.ExtChange == false)
                                 {
-                                    string? extChangedPath = ApplyExtensionChange(newName);
+                                    string? extChangedPath = ApplyExtensionChange(newPath);
                                     if (extChangedPath != null && data.NoHistory == false)
                                     {
                                         string processKind;
@@ -1491,7 +1491,7 @@ namespace ClassiNy2
                                         {
                                             SettingName = data.SetName,
                                             FileName = Path.GetFileName(extChangedPath),
-                                            SrcFolder = Path.GetDirectoryName(newName),
+                                            SrcFolder = Path.GetDirectoryName(newPath),
                                             DestFolder = Path.GetDirectoryName(extChangedPath),
                                             Time = DateTime.Now,
                                             Process = ProcessIconHelper.AddIcon(processKind)
@@ -1515,7 +1515,7 @@ namespace ClassiNy2
                     {
                         try
                         {
-                            await CopyFileCancellableAsync(filePath, newName, token);
+                            await CopyFileCancellableAsync(filePath, newPath, token);
 
                             // An empty operation means no rename took place, so this is a plain
                             // copy.
@@ -1525,7 +1525,7 @@ namespace ClassiNy2
                             lock (_logLock) LogBuffer.Add(new LogItem
                             {
                                 Time = DateTime.Now,
-                                FileName = folderName,
+                                FileName = destFileName,
                                 Dest = newDst,
                                 Result = operation,
                                 SetName = data.SetName
@@ -1536,7 +1536,7 @@ namespace ClassiNy2
                                 HistoryManager.Add(new HistoryManager.HistoryItem
                                 {
                                     SettingName = data.SetName,
-                                    FileName = folderName,
+                                    FileName = destFileName,
                                     SrcFolder = Path.GetDirectoryName(filePath),
                                     DestFolder = newDst,
                                     Time = DateTime.Now,
@@ -1549,7 +1549,7 @@ namespace ClassiNy2
                             lock (_logLock) LogBuffer.Add(new LogItem
                             {
                                 Time = DateTime.Now,
-                                FileName = folderName,
+                                FileName = destFileName,
                                 Dest = newDst,
                                 Result = "コピー失敗: " + ex.Message,
                                 SetName = data.SetName
@@ -1562,7 +1562,7 @@ namespace ClassiNy2
                         // 拡張子変更
                         if (data.ExtChange == false)
                         {
-                            ApplyExtensionChange(newName);
+                            ApplyExtensionChange(newPath);
                         }
                         continue;
                     }
@@ -1570,7 +1570,7 @@ namespace ClassiNy2
                     // 通常移動
                     try
                     {
-                        await MoveFileHybridAsync(filePath, newName, token);
+                        await MoveFileHybridAsync(filePath, newPath, token);
 
                         // operation が空なら、ここで必ず「移動」にする
                         if (string.IsNullOrEmpty(operation))
@@ -1579,7 +1579,7 @@ namespace ClassiNy2
                         lock (_logLock) LogBuffer.Add(new LogItem
                         {
                             Time = DateTime.Now,
-                            FileName = folderName,
+                            FileName = destFileName,
                             Dest = newDst,
                             Result = operation,
                             SetName = data.SetName
@@ -1590,7 +1590,7 @@ namespace ClassiNy2
                             HistoryManager.Add(new HistoryManager.HistoryItem
                             {
                                 SettingName = data.SetName,
-                                FileName = folderName,
+                                FileName = destFileName,
                                 SrcFolder = Path.GetDirectoryName(filePath),
                                 DestFolder = newDst,
                                 Time = DateTime.Now,
@@ -1603,7 +1603,7 @@ namespace ClassiNy2
                         lock (_logLock) LogBuffer.Add(new LogItem
                         {
                             Time = DateTime.Now,
-                            FileName = folderName,
+                            FileName = destFileName,
                             Dest = newDst,
                             Result = "移動失敗: " + ex.Message,
                             SetName = data.SetName
@@ -1615,7 +1615,7 @@ namespace ClassiNy2
 
                     if (data.ExtChange == false)
                     {
-                        ApplyExtensionChange(newName);
+                        ApplyExtensionChange(newPath);
                     }
                 }
                 catch (Exception ex)

@@ -48,14 +48,14 @@ namespace ClassiNy2
         private Button buttonCancel;
         private CheckBox checkBoxCopyExec;
         private Button ButtonDestFolder;
-        private Panel paneExclude;
+        private Panel panelExclude;
         private RadioButton radioButtonExcludeAnd;
         private CheckBox checkBoxChkBox;
         private TextBox textBoxExcludeKeyword;
         private Label labelExcludeKeyWord;
         private Panel panelKeyword;
         private ToolTip toolTip1;
-        private GroupBox GroupBoxSameSize;
+        private GroupBox GroupBoxFileSize;
         private ComboBox comboBoxUnit1;
         private NumericUpDown numericUpDownSize1;
         private ComboBox comboBoxCompare1;
@@ -894,7 +894,7 @@ namespace ClassiNy2
             checkBoxIgnoreZenkaku = new CheckBox();
             checkBoxIgnoreCase = new CheckBox();
             tabPage2 = new TabPage();
-            GroupBoxSameSize = new GroupBox();
+            GroupBoxFileSize = new GroupBox();
             labelSize2 = new Label();
             labelSize1 = new Label();
             comboBoxCompare2 = new ComboBox();
@@ -924,7 +924,7 @@ namespace ClassiNy2
             buttonOk = new Button();
             buttonCancel = new Button();
             ButtonDestFolder = new Button();
-            paneExclude = new Panel();
+            panelExclude = new Panel();
             radioButtonExcludeAnd = new RadioButton();
             checkBoxChkBox = new CheckBox();
             textBoxExcludeKeyword = new TextBox();
@@ -936,11 +936,11 @@ namespace ClassiNy2
             tabControl1.SuspendLayout();
             tabPage1.SuspendLayout();
             tabPage2.SuspendLayout();
-            GroupBoxSameSize.SuspendLayout();
+            GroupBoxFileSize.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)numericUpDownSize2).BeginInit();
             ((System.ComponentModel.ISupportInitialize)numericUpDownSize1).BeginInit();
             tabPage3.SuspendLayout();
-            paneExclude.SuspendLayout();
+            panelExclude.SuspendLayout();
             panelKeyword.SuspendLayout();
             SuspendLayout();
             // 
@@ -1229,7 +1229,7 @@ namespace ClassiNy2
             // 
             // tabPage2
             // 
-            tabPage2.Controls.Add(GroupBoxSameSize);
+            tabPage2.Controls.Add(GroupBoxFileSize);
             tabPage2.Location = new Point(4, 24);
             tabPage2.Name = "tabPage2";
             tabPage2.Padding = new Padding(3);
@@ -1238,24 +1238,24 @@ namespace ClassiNy2
             tabPage2.Text = "ファイルサイズ限定";
             tabPage2.UseVisualStyleBackColor = true;
             // 
-            // GroupBoxSameSize
+            // GroupBoxFileSize
             // 
-            GroupBoxSameSize.Controls.Add(labelSize2);
-            GroupBoxSameSize.Controls.Add(labelSize1);
-            GroupBoxSameSize.Controls.Add(comboBoxCompare2);
-            GroupBoxSameSize.Controls.Add(comboBoxUnit2);
-            GroupBoxSameSize.Controls.Add(numericUpDownSize2);
-            GroupBoxSameSize.Controls.Add(checkBoxSize2);
-            GroupBoxSameSize.Controls.Add(comboBoxCompare1);
-            GroupBoxSameSize.Controls.Add(comboBoxUnit1);
-            GroupBoxSameSize.Controls.Add(numericUpDownSize1);
-            GroupBoxSameSize.Controls.Add(checkBoxSize1);
-            GroupBoxSameSize.Location = new Point(6, 6);
-            GroupBoxSameSize.Name = "GroupBoxSameSize";
-            GroupBoxSameSize.Size = new Size(477, 133);
-            GroupBoxSameSize.TabIndex = 0;
-            GroupBoxSameSize.TabStop = false;
-            GroupBoxSameSize.Text = "ファイルサイズで処理を限定する";
+            GroupBoxFileSize.Controls.Add(labelSize2);
+            GroupBoxFileSize.Controls.Add(labelSize1);
+            GroupBoxFileSize.Controls.Add(comboBoxCompare2);
+            GroupBoxFileSize.Controls.Add(comboBoxUnit2);
+            GroupBoxFileSize.Controls.Add(numericUpDownSize2);
+            GroupBoxFileSize.Controls.Add(checkBoxSize2);
+            GroupBoxFileSize.Controls.Add(comboBoxCompare1);
+            GroupBoxFileSize.Controls.Add(comboBoxUnit1);
+            GroupBoxFileSize.Controls.Add(numericUpDownSize1);
+            GroupBoxFileSize.Controls.Add(checkBoxSize1);
+            GroupBoxFileSize.Location = new Point(6, 6);
+            GroupBoxFileSize.Name = "GroupBoxFileSize";
+            GroupBoxFileSize.Size = new Size(477, 133);
+            GroupBoxFileSize.TabIndex = 0;
+            GroupBoxFileSize.TabStop = false;
+            GroupBoxFileSize.Text = "ファイルサイズで処理を限定する";
             // 
             // labelSize2
             // 
@@ -1565,14 +1565,14 @@ namespace ClassiNy2
             ButtonDestFolder.UseVisualStyleBackColor = true;
             ButtonDestFolder.Click += ButtonDestFolder_Click;
             // 
-            // paneExclude
+            // panelExclude
             // 
-            paneExclude.Controls.Add(radioButtonExcludeAnd);
-            paneExclude.Controls.Add(radioButtonExcludeOr);
-            paneExclude.Location = new Point(99, 236);
-            paneExclude.Name = "paneExclude";
-            paneExclude.Size = new Size(106, 25);
-            paneExclude.TabIndex = 10;
+            panelExclude.Controls.Add(radioButtonExcludeAnd);
+            panelExclude.Controls.Add(radioButtonExcludeOr);
+            panelExclude.Location = new Point(99, 236);
+            panelExclude.Name = "panelExclude";
+            panelExclude.Size = new Size(106, 25);
+            panelExclude.TabIndex = 10;
             // 
             // radioButtonExcludeAnd
             // 
@@ -1645,7 +1645,7 @@ namespace ClassiNy2
             Controls.Add(textBoxExcludeKeyword);
             Controls.Add(textBoxKeyword);
             Controls.Add(panelKeyword);
-            Controls.Add(paneExclude);
+            Controls.Add(panelExclude);
             Controls.Add(labelExcludeKeyWord);
             Controls.Add(checkBoxChkBox);
             Controls.Add(ButtonDestFolder);
@@ -1673,14 +1673,14 @@ namespace ClassiNy2
             tabPage1.ResumeLayout(false);
             tabPage1.PerformLayout();
             tabPage2.ResumeLayout(false);
-            GroupBoxSameSize.ResumeLayout(false);
-            GroupBoxSameSize.PerformLayout();
+            GroupBoxFileSize.ResumeLayout(false);
+            GroupBoxFileSize.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)numericUpDownSize2).EndInit();
             ((System.ComponentModel.ISupportInitialize)numericUpDownSize1).EndInit();
             tabPage3.ResumeLayout(false);
             tabPage3.PerformLayout();
-            paneExclude.ResumeLayout(false);
-            paneExclude.PerformLayout();
+            panelExclude.ResumeLayout(false);
+            panelExclude.PerformLayout();
             panelKeyword.ResumeLayout(false);
             panelKeyword.PerformLayout();
             ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace ClassiNy2
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.GroupBoxSameSize = new System.Windows.Forms.GroupBox();
+            this.GroupBoxImportMode = new System.Windows.Forms.GroupBox();
             this.rbInsertCursor = new System.Windows.Forms.RadioButton();
             this.rbInsertBottom = new System.Windows.Forms.RadioButton();
             this.rbInsertTop = new System.Windows.Forms.RadioButton();
@@ -28,7 +28,7 @@ namespace ClassiNy2
             this.buttonUndo = new System.Windows.Forms.Button();
             this.buttonFileOpen = new System.Windows.Forms.Button();
             this.comboBoxImport = new System.Windows.Forms.ComboBox();
-            this.GroupBoxSameSize.SuspendLayout();
+            this.GroupBoxImportMode.SuspendLayout();
             this.SuspendLayout();
             // 
             // label1
@@ -41,20 +41,20 @@ namespace ClassiNy2
             this.label1.TabIndex = 0;
             this.label1.Text = "インポートファイルを指定し、[実行]ボタンを押してください。";
             // 
-            // GroupBoxSameSize
+            // GroupBoxImportMode
             // 
-            this.GroupBoxSameSize.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.GroupBoxImportMode.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.GroupBoxSameSize.Controls.Add(this.rbInsertCursor);
-            this.GroupBoxSameSize.Controls.Add(this.rbInsertBottom);
-            this.GroupBoxSameSize.Controls.Add(this.rbInsertTop);
-            this.GroupBoxSameSize.Controls.Add(this.rbClearAndImport);
-            this.GroupBoxSameSize.Location = new System.Drawing.Point(12, 73);
-            this.GroupBoxSameSize.Name = "GroupBoxSameSize";
-            this.GroupBoxSameSize.Size = new System.Drawing.Size(570, 127);
-            this.GroupBoxSameSize.TabIndex = 3;
-            this.GroupBoxSameSize.TabStop = false;
-            this.GroupBoxSameSize.Text = "インポート方法";
+            this.GroupBoxImportMode.Controls.Add(this.rbInsertCursor);
+            this.GroupBoxImportMode.Controls.Add(this.rbInsertBottom);
+            this.GroupBoxImportMode.Controls.Add(this.rbInsertTop);
+            this.GroupBoxImportMode.Controls.Add(this.rbClearAndImport);
+            this.GroupBoxImportMode.Location = new System.Drawing.Point(12, 73);
+            this.GroupBoxImportMode.Name = "GroupBoxImportMode";
+            this.GroupBoxImportMode.Size = new System.Drawing.Size(570, 127);
+            this.GroupBoxImportMode.TabIndex = 3;
+            this.GroupBoxImportMode.TabStop = false;
+            this.GroupBoxImportMode.Text = "インポート方法";
             // 
             // rbInsertCursor
             // 
@@ -191,7 +191,7 @@ namespace ClassiNy2
             this.Controls.Add(this.buttonExec);
             this.Controls.Add(this.labelKeyword);
             this.Controls.Add(this.buttonImport);
-            this.Controls.Add(this.GroupBoxSameSize);
+            this.Controls.Add(this.GroupBoxImportMode);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -201,14 +201,14 @@ namespace ClassiNy2
             this.Text = "振り分け条件インポート";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormImportConditions_FormClosing);
             this.Load += new System.EventHandler(this.FormImport_Load);
-            this.GroupBoxSameSize.ResumeLayout(false);
-            this.GroupBoxSameSize.PerformLayout();
+            this.GroupBoxImportMode.ResumeLayout(false);
+            this.GroupBoxImportMode.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.GroupBox GroupBoxSameSize;
+        private System.Windows.Forms.GroupBox GroupBoxImportMode;
         private System.Windows.Forms.RadioButton rbInsertCursor;
         private System.Windows.Forms.RadioButton rbInsertBottom;
         private System.Windows.Forms.RadioButton rbInsertTop;

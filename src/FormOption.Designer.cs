@@ -19,14 +19,14 @@ partial class FormOption
         tabControl1 = new System.Windows.Forms.TabControl();
         tabPage1 = new System.Windows.Forms.TabPage();
         label1 = new System.Windows.Forms.Label();
-        GroupBoxDiffSize = new System.Windows.Forms.GroupBox();
-        radioButtonDiffSize2 = new System.Windows.Forms.RadioButton();
-        radioButtonDiffSize1 = new System.Windows.Forms.RadioButton();
-        radioButtonDiffSize0 = new System.Windows.Forms.RadioButton();
-        GroupBoxSameSize = new System.Windows.Forms.GroupBox();
-        radioButtonSameSize2 = new System.Windows.Forms.RadioButton();
-        radioButtonSameSize1 = new System.Windows.Forms.RadioButton();
-        radioButtonSameSize0 = new System.Windows.Forms.RadioButton();
+        GroupBoxSameFolder = new System.Windows.Forms.GroupBox();
+        radioButtonSameFolder2 = new System.Windows.Forms.RadioButton();
+        radioButtonSameFolder1 = new System.Windows.Forms.RadioButton();
+        radioButtonSameFolder0 = new System.Windows.Forms.RadioButton();
+        GroupBoxSameFile = new System.Windows.Forms.GroupBox();
+        radioButtonSameFile2 = new System.Windows.Forms.RadioButton();
+        radioButtonSameFile1 = new System.Windows.Forms.RadioButton();
+        radioButtonSameFile0 = new System.Windows.Forms.RadioButton();
         tabPage2 = new System.Windows.Forms.TabPage();
         buttonRefDoubtFolder = new System.Windows.Forms.Button();
         textBoxDoubtFolder = new System.Windows.Forms.TextBox();
@@ -77,8 +77,8 @@ partial class FormOption
         toolTip1 = new System.Windows.Forms.ToolTip(components);
         tabControl1.SuspendLayout();
         tabPage1.SuspendLayout();
-        GroupBoxDiffSize.SuspendLayout();
-        GroupBoxSameSize.SuspendLayout();
+        GroupBoxSameFolder.SuspendLayout();
+        GroupBoxSameFile.SuspendLayout();
         tabPage2.SuspendLayout();
         tabPage3.SuspendLayout();
         tabPage4.SuspendLayout();
@@ -107,8 +107,8 @@ partial class FormOption
         // tabPage1
         // 
         tabPage1.Controls.Add(label1);
-        tabPage1.Controls.Add(GroupBoxDiffSize);
-        tabPage1.Controls.Add(GroupBoxSameSize);
+        tabPage1.Controls.Add(GroupBoxSameFolder);
+        tabPage1.Controls.Add(GroupBoxSameFile);
         tabPage1.Location = new System.Drawing.Point(4, 24);
         tabPage1.Name = "tabPage1";
         tabPage1.Padding = new System.Windows.Forms.Padding(3);
@@ -126,95 +126,95 @@ partial class FormOption
         label1.TabIndex = 5;
         label1.Text = "★ 同名処理は［その他2］のタブにある「ファイルコンペア処理」の後に行われます";
         // 
-        // GroupBoxDiffSize
+        // GroupBoxSameFolder
         // 
-        GroupBoxDiffSize.Controls.Add(radioButtonDiffSize2);
-        GroupBoxDiffSize.Controls.Add(radioButtonDiffSize1);
-        GroupBoxDiffSize.Controls.Add(radioButtonDiffSize0);
-        GroupBoxDiffSize.Location = new System.Drawing.Point(299, 15);
-        GroupBoxDiffSize.Name = "GroupBoxDiffSize";
-        GroupBoxDiffSize.Size = new System.Drawing.Size(277, 101);
-        GroupBoxDiffSize.TabIndex = 4;
-        GroupBoxDiffSize.TabStop = false;
-        GroupBoxDiffSize.Text = "フォルダ名が同じ場合";
+        GroupBoxSameFolder.Controls.Add(radioButtonSameFolder2);
+        GroupBoxSameFolder.Controls.Add(radioButtonSameFolder1);
+        GroupBoxSameFolder.Controls.Add(radioButtonSameFolder0);
+        GroupBoxSameFolder.Location = new System.Drawing.Point(299, 15);
+        GroupBoxSameFolder.Name = "GroupBoxSameFolder";
+        GroupBoxSameFolder.Size = new System.Drawing.Size(277, 101);
+        GroupBoxSameFolder.TabIndex = 4;
+        GroupBoxSameFolder.TabStop = false;
+        GroupBoxSameFolder.Text = "フォルダ名が同じ場合";
         // 
-        // radioButtonDiffSize2
+        // radioButtonSameFolder2
         // 
-        radioButtonDiffSize2.AutoSize = true;
-        radioButtonDiffSize2.Location = new System.Drawing.Point(12, 72);
-        radioButtonDiffSize2.Name = "radioButtonDiffSize2";
-        radioButtonDiffSize2.Size = new System.Drawing.Size(185, 19);
-        radioButtonDiffSize2.TabIndex = 2;
-        radioButtonDiffSize2.TabStop = true;
-        radioButtonDiffSize2.Text = "振り分け元のフォルダで上書きする";
-        radioButtonDiffSize2.UseVisualStyleBackColor = true;
+        radioButtonSameFolder2.AutoSize = true;
+        radioButtonSameFolder2.Location = new System.Drawing.Point(12, 72);
+        radioButtonSameFolder2.Name = "radioButtonSameFolder2";
+        radioButtonSameFolder2.Size = new System.Drawing.Size(185, 19);
+        radioButtonSameFolder2.TabIndex = 2;
+        radioButtonSameFolder2.TabStop = true;
+        radioButtonSameFolder2.Text = "振り分け元のフォルダで上書きする";
+        radioButtonSameFolder2.UseVisualStyleBackColor = true;
         // 
-        // radioButtonDiffSize1
+        // radioButtonSameFolder1
         // 
-        radioButtonDiffSize1.AutoSize = true;
-        radioButtonDiffSize1.Location = new System.Drawing.Point(12, 47);
-        radioButtonDiffSize1.Name = "radioButtonDiffSize1";
-        radioButtonDiffSize1.Size = new System.Drawing.Size(220, 19);
-        radioButtonDiffSize1.TabIndex = 1;
-        radioButtonDiffSize1.TabStop = true;
-        radioButtonDiffSize1.Text = "フォルダ名を変えて振り分ける（リネーム）";
-        radioButtonDiffSize1.UseVisualStyleBackColor = true;
+        radioButtonSameFolder1.AutoSize = true;
+        radioButtonSameFolder1.Location = new System.Drawing.Point(12, 47);
+        radioButtonSameFolder1.Name = "radioButtonSameFolder1";
+        radioButtonSameFolder1.Size = new System.Drawing.Size(220, 19);
+        radioButtonSameFolder1.TabIndex = 1;
+        radioButtonSameFolder1.TabStop = true;
+        radioButtonSameFolder1.Text = "フォルダ名を変えて振り分ける（リネーム）";
+        radioButtonSameFolder1.UseVisualStyleBackColor = true;
         // 
-        // radioButtonDiffSize0
+        // radioButtonSameFolder0
         // 
-        radioButtonDiffSize0.AutoSize = true;
-        radioButtonDiffSize0.Location = new System.Drawing.Point(12, 22);
-        radioButtonDiffSize0.Name = "radioButtonDiffSize0";
-        radioButtonDiffSize0.Size = new System.Drawing.Size(145, 19);
-        radioButtonDiffSize0.TabIndex = 0;
-        radioButtonDiffSize0.TabStop = true;
-        radioButtonDiffSize0.Text = "振り分けない（スキップ）";
-        radioButtonDiffSize0.UseVisualStyleBackColor = true;
+        radioButtonSameFolder0.AutoSize = true;
+        radioButtonSameFolder0.Location = new System.Drawing.Point(12, 22);
+        radioButtonSameFolder0.Name = "radioButtonSameFolder0";
+        radioButtonSameFolder0.Size = new System.Drawing.Size(145, 19);
+        radioButtonSameFolder0.TabIndex = 0;
+        radioButtonSameFolder0.TabStop = true;
+        radioButtonSameFolder0.Text = "振り分けない（スキップ）";
+        radioButtonSameFolder0.UseVisualStyleBackColor = true;
         // 
-        // GroupBoxSameSize
+        // GroupBoxSameFile
         // 
-        GroupBoxSameSize.Controls.Add(radioButtonSameSize2);
-        GroupBoxSameSize.Controls.Add(radioButtonSameSize1);
-        GroupBoxSameSize.Controls.Add(radioButtonSameSize0);
-        GroupBoxSameSize.Location = new System.Drawing.Point(15, 15);
-        GroupBoxSameSize.Name = "GroupBoxSameSize";
-        GroupBoxSameSize.Size = new System.Drawing.Size(277, 101);
-        GroupBoxSameSize.TabIndex = 0;
-        GroupBoxSameSize.TabStop = false;
-        GroupBoxSameSize.Text = "ファイル名が同じ場合";
+        GroupBoxSameFile.Controls.Add(radioButtonSameFile2);
+        GroupBoxSameFile.Controls.Add(radioButtonSameFile1);
+        GroupBoxSameFile.Controls.Add(radioButtonSameFile0);
+        GroupBoxSameFile.Location = new System.Drawing.Point(15, 15);
+        GroupBoxSameFile.Name = "GroupBoxSameFile";
+        GroupBoxSameFile.Size = new System.Drawing.Size(277, 101);
+        GroupBoxSameFile.TabIndex = 0;
+        GroupBoxSameFile.TabStop = false;
+        GroupBoxSameFile.Text = "ファイル名が同じ場合";
         // 
-        // radioButtonSameSize2
+        // radioButtonSameFile2
         // 
-        radioButtonSameSize2.AutoSize = true;
-        radioButtonSameSize2.Location = new System.Drawing.Point(12, 72);
-        radioButtonSameSize2.Name = "radioButtonSameSize2";
-        radioButtonSameSize2.Size = new System.Drawing.Size(184, 19);
-        radioButtonSameSize2.TabIndex = 2;
-        radioButtonSameSize2.TabStop = true;
-        radioButtonSameSize2.Text = "振り分け元のファイルで上書きする";
-        radioButtonSameSize2.UseVisualStyleBackColor = true;
+        radioButtonSameFile2.AutoSize = true;
+        radioButtonSameFile2.Location = new System.Drawing.Point(12, 72);
+        radioButtonSameFile2.Name = "radioButtonSameFile2";
+        radioButtonSameFile2.Size = new System.Drawing.Size(184, 19);
+        radioButtonSameFile2.TabIndex = 2;
+        radioButtonSameFile2.TabStop = true;
+        radioButtonSameFile2.Text = "振り分け元のファイルで上書きする";
+        radioButtonSameFile2.UseVisualStyleBackColor = true;
         // 
-        // radioButtonSameSize1
+        // radioButtonSameFile1
         // 
-        radioButtonSameSize1.AutoSize = true;
-        radioButtonSameSize1.Location = new System.Drawing.Point(12, 47);
-        radioButtonSameSize1.Name = "radioButtonSameSize1";
-        radioButtonSameSize1.Size = new System.Drawing.Size(219, 19);
-        radioButtonSameSize1.TabIndex = 1;
-        radioButtonSameSize1.TabStop = true;
-        radioButtonSameSize1.Text = "ファイル名を変えて振り分ける（リネーム）";
-        radioButtonSameSize1.UseVisualStyleBackColor = true;
+        radioButtonSameFile1.AutoSize = true;
+        radioButtonSameFile1.Location = new System.Drawing.Point(12, 47);
+        radioButtonSameFile1.Name = "radioButtonSameFile1";
+        radioButtonSameFile1.Size = new System.Drawing.Size(219, 19);
+        radioButtonSameFile1.TabIndex = 1;
+        radioButtonSameFile1.TabStop = true;
+        radioButtonSameFile1.Text = "ファイル名を変えて振り分ける（リネーム）";
+        radioButtonSameFile1.UseVisualStyleBackColor = true;
         // 
-        // radioButtonSameSize0
+        // radioButtonSameFile0
         // 
-        radioButtonSameSize0.AutoSize = true;
-        radioButtonSameSize0.Location = new System.Drawing.Point(12, 22);
-        radioButtonSameSize0.Name = "radioButtonSameSize0";
-        radioButtonSameSize0.Size = new System.Drawing.Size(145, 19);
-        radioButtonSameSize0.TabIndex = 0;
-        radioButtonSameSize0.TabStop = true;
-        radioButtonSameSize0.Text = "振り分けない（スキップ）";
-        radioButtonSameSize0.UseVisualStyleBackColor = true;
+        radioButtonSameFile0.AutoSize = true;
+        radioButtonSameFile0.Location = new System.Drawing.Point(12, 22);
+        radioButtonSameFile0.Name = "radioButtonSameFile0";
+        radioButtonSameFile0.Size = new System.Drawing.Size(145, 19);
+        radioButtonSameFile0.TabIndex = 0;
+        radioButtonSameFile0.TabStop = true;
+        radioButtonSameFile0.Text = "振り分けない（スキップ）";
+        radioButtonSameFile0.UseVisualStyleBackColor = true;
         // 
         // tabPage2
         // 
@@ -768,10 +768,10 @@ partial class FormOption
         tabControl1.ResumeLayout(false);
         tabPage1.ResumeLayout(false);
         tabPage1.PerformLayout();
-        GroupBoxDiffSize.ResumeLayout(false);
-        GroupBoxDiffSize.PerformLayout();
-        GroupBoxSameSize.ResumeLayout(false);
-        GroupBoxSameSize.PerformLayout();
+        GroupBoxSameFolder.ResumeLayout(false);
+        GroupBoxSameFolder.PerformLayout();
+        GroupBoxSameFile.ResumeLayout(false);
+        GroupBoxSameFile.PerformLayout();
         tabPage2.ResumeLayout(false);
         tabPage2.PerformLayout();
         tabPage3.ResumeLayout(false);
@@ -796,17 +796,17 @@ partial class FormOption
     private System.Windows.Forms.TabPage tabPage4;
     private System.Windows.Forms.TabPage tabPage5;
     private System.Windows.Forms.TabPage tabPage6;
-    private System.Windows.Forms.GroupBox GroupBoxSameSize;
+    private System.Windows.Forms.GroupBox GroupBoxSameFile;
     private System.Windows.Forms.Button buttonCancel;
     private System.Windows.Forms.Button buttonOk;
-    private System.Windows.Forms.RadioButton radioButtonSameSize2;
-    private System.Windows.Forms.RadioButton radioButtonSameSize1;
-    private System.Windows.Forms.RadioButton radioButtonSameSize0;
+    private System.Windows.Forms.RadioButton radioButtonSameFile2;
+    private System.Windows.Forms.RadioButton radioButtonSameFile1;
+    private System.Windows.Forms.RadioButton radioButtonSameFile0;
     private System.Windows.Forms.Label label1;
-    private System.Windows.Forms.GroupBox GroupBoxDiffSize;
-    private System.Windows.Forms.RadioButton radioButtonDiffSize2;
-    private System.Windows.Forms.RadioButton radioButtonDiffSize1;
-    private System.Windows.Forms.RadioButton radioButtonDiffSize0;
+    private System.Windows.Forms.GroupBox GroupBoxSameFolder;
+    private System.Windows.Forms.RadioButton radioButtonSameFolder2;
+    private System.Windows.Forms.RadioButton radioButtonSameFolder1;
+    private System.Windows.Forms.RadioButton radioButtonSameFolder0;
     private System.Windows.Forms.CheckBox checkBoxMultiExt;
     private System.Windows.Forms.CheckBox checkBoxExecFile;
     private System.Windows.Forms.RadioButton radioButtonNoClassify1;

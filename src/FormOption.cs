@@ -9,28 +9,28 @@ public partial class FormOption : Form
 {
     /// <summary>
     /// The position of each button in these arrays is the integer stored in the settings. For
-    /// example, SameName0 = 2 checks radioButtonSameSize2, and on OK the index of the checked
+    /// example, SameName0 = 2 checks radioButtonSameFile2, and on OK the index of the checked
     /// button is written back.
     /// </summary>
-    private RadioButton[] sameNameButtonsSameSize;
-    private RadioButton[] sameNameButtonsDiffSize;
+    private RadioButton[] sameNameButtonsFile;
+    private RadioButton[] sameNameButtonsFolder;
     private RadioButton[] doubtButtonsClassify;
     private RadioButton[] cycleButtonClassify;
 
     public FormOption()
     {
         InitializeComponent();
-        sameNameButtonsSameSize = new RadioButton[]
+        sameNameButtonsFile = new RadioButton[]
         {
-            radioButtonSameSize0,
-            radioButtonSameSize1,
-            radioButtonSameSize2,
+            radioButtonSameFile0,
+            radioButtonSameFile1,
+            radioButtonSameFile2,
         };
-        sameNameButtonsDiffSize = new RadioButton[]
+        sameNameButtonsFolder = new RadioButton[]
         {
-            radioButtonDiffSize0,
-            radioButtonDiffSize1,
-            radioButtonDiffSize2,
+            radioButtonSameFolder0,
+            radioButtonSameFolder1,
+            radioButtonSameFolder2,
         };
         doubtButtonsClassify = new RadioButton[]
         {
@@ -47,8 +47,8 @@ public partial class FormOption : Form
     private void FormOption_Load(object sender, EventArgs e)
     {
         // 同名処理設定
-        sameNameButtonsSameSize[ConfigManager.Current.SameName0].Checked = true;
-        sameNameButtonsDiffSize[ConfigManager.Current.SameName1].Checked = true;
+        sameNameButtonsFile[ConfigManager.Current.SameName0].Checked = true;
+        sameNameButtonsFolder[ConfigManager.Current.SameName1].Checked = true;
 
         // 怪しいファイルの処理
         checkBoxExecFile.Checked = ConfigManager.Current.NotExe;
@@ -133,8 +133,8 @@ public partial class FormOption : Form
     private void buttonOk_Click(object sender, EventArgs e)
     {
         // 同名処理設定
-        ConfigManager.Current.SameName0 = Array.FindIndex(sameNameButtonsSameSize, rb => rb.Checked);
-        ConfigManager.Current.SameName1 = Array.FindIndex(sameNameButtonsDiffSize, rb => rb.Checked);
+        ConfigManager.Current.SameName0 = Array.FindIndex(sameNameButtonsFile, rb => rb.Checked);
+        ConfigManager.Current.SameName1 = Array.FindIndex(sameNameButtonsFolder, rb => rb.Checked);
 
         // 怪しいファイルの処理
         ConfigManager.Current.NotExe = checkBoxExecFile.Checked;

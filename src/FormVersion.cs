@@ -22,12 +22,12 @@ namespace ClassiNy2
 			// コピーライト
 			labelCopyright.Text = fileVersion.LegalCopyright + "  All Rights Reserved.";
 			
-			var url = "こちら";
+			var linkText = "こちら";
 
 			// "・ヘルプや作者への連絡は 「こちら」 の公式サイトから";
 			// のようなテキストで、“こちら”だけをリンク設定 入力済
-			int start = linkLabelCN2Web.Text.IndexOf(url);
-			int length = url.Length;
+			int start = linkLabelCN2Web.Text.IndexOf(linkText);
+			int length = linkText.Length;
 
 			linkLabelCN2Web.Links.Add(
 				start,

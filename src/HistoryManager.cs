@@ -81,13 +81,13 @@ namespace ClassiNy2
 				}
 
 				// settingName 読み取り（ClassiNy2-20260214-001 bug fix）
-				string SettingName = "";
+				string settingName = "";
 				// A fifth line counts as the setting name only if it does not parse as a date. A
 				// setting name that does parse is read as the next record's timestamp.
 				if (i + 4 < lines.Length && !DateTime.TryParse(lines[i + 4], out _))//  → history.datのheader timestampと判定を分けるのに、上のbreakとif (i + 3 >= lines.Length)で別れてる
 				{
 					// SettingName
-					SettingName = lines[i + 4];
+					settingName = lines[i + 4];
 					i += 5;
 				}
 				else
@@ -95,7 +95,7 @@ namespace ClassiNy2
 					i += 4; // 固定アイテム(4行)
 				}
 
-				item.SettingName = SettingName;
+				item.SettingName = settingName;
 
 				list.Add(item);
 			}

@@ -32,7 +32,7 @@ public class OptionTests
             On<FormOption>(f =>
             {
                 Ui.Find<TextBox>(f, "textBoxNgKeyword").Text = "tmp";
-                Ui.Find<RadioButton>(f, "radioButtonSameSize2").Checked = true;
+                Ui.Find<RadioButton>(f, "radioButtonSameFile2").Checked = true;
                 Ui.Find<RadioButton>(f, "radioButtonCycle1").Checked = true;
                 Ui.Find<NumericUpDown>(f, "numericUpDownCycle").Value = 1;
                 f.BeginInvoke(new Action(() => Ui.Click(f, "ButtonExtAdd_Click")));   // its tab is not shown
@@ -56,7 +56,7 @@ public class OptionTests
         Ui.Answer(On<FormOption>(f =>
         {
             ng = Ui.Find<TextBox>(f, "textBoxNgKeyword").Text;
-            overwrite = Ui.Find<RadioButton>(f, "radioButtonSameSize2").Checked;
+            overwrite = Ui.Find<RadioButton>(f, "radioButtonSameFile2").Checked;
             var item = Ui.Find<ListView>(f, "ListViewExt").Items[0];
             rule = item.Text + "→" + item.SubItems[1].Text;
             Ui.Press(Ui.Find<Button>(f, "buttonCancel"));
