@@ -648,14 +648,14 @@ namespace ClassiNy2
                         {
                             if (dailyBackupFolder == null)
                             {
-                                // ② タイムスタンプを計算する
+                                // タイムスタンプを計算する
                                 var tsClone = data.TimestampFolder.Clone();
                                 // Forcing Enabled on a clone guarantees a backup name without
                                 // changing the condition's own setting.
                                 tsClone.Enabled = true;             // ★ Enabledチェックを無視して強制サフィックス
                                 string backupPattern = BuildTimestampFolderName(DateTime.Now, tsClone);
 
-                                // フォルダ名に、②を利用する。
+                                // フォルダ名に、そのタイムスタンプを利用する。
                                 string parentRoot = baseDstFolder;
                                 string folderBase = GenerateBackupFolderName(backupPattern, parentRoot);
                                 dailyBackupFolder = Path.Combine(parentRoot, folderBase);
@@ -1161,16 +1161,15 @@ namespace ClassiNy2
                 {
                     if (dailyBackupFolder == null)
                     {
-                        // ② timestampだけ計算する
+                        // timestampだけ計算する
                         var tsClone = data.TimestampFolder.Clone();
                         tsClone.Enabled = true;             // ← ここがキモ
                         string backupPattern = BuildTimestampFolderName(DateTime.Now, tsClone);
 
-                        // フォルダ名に、②を利用する。
+                        // フォルダ名に、そのタイムスタンプを利用する。
                         string parentRoot = baseDstFolder;
                         string folderBase = GenerateBackupFolderName(backupPattern, parentRoot);
 
-                        // 実体フォルダは①だけ
                         dailyBackupFolder = Path.Combine(parentRoot, folderBase);
                         Directory.CreateDirectory(dailyBackupFolder);
 
@@ -1183,7 +1182,6 @@ namespace ClassiNy2
                                 lblProcFile.Text = "";
                             });
 
-                            // ③
                             var deleted = CleanupOldBackups(backupPattern, parentRoot, ConfigManager.Current.DailyBkMax);
                             if (data.NoHistory == false)
                             {

@@ -209,7 +209,7 @@ namespace ClassiNy2
                 }
             }
 
-            /* ★ ③ キーワード：CSV 破壊文字チェック */
+            /* ★ キーワード：CSV 破壊文字チェック */
             foreach (char c in textBoxKeyword.Text)
             {
                 if (CsvUnsafeChars.Contains(c))
@@ -241,7 +241,7 @@ namespace ClassiNy2
                 }
             }
 
-            /* ★ ⑨ 振り分け元フォルダ：CSV 破壊文字チェック（ファイル名不正文字はチェックしない） */
+            /* ★ 振り分け元フォルダ：CSV 破壊文字チェック（ファイル名不正文字はチェックしない） */
             foreach (char c in textBoxSrcFolder.Text)
             {
                 if (CsvUnsafeChars.Contains(c))
@@ -258,7 +258,7 @@ namespace ClassiNy2
                 }
             }
 
-            /* ★ ⑧ 振り分け先フォルダ：CSV 破壊文字チェック */
+            /* ★ 振り分け先フォルダ：CSV 破壊文字チェック */
             foreach (char c in textBoxDestFolder.Text)
             {
                 if (CsvUnsafeChars.Contains(c))

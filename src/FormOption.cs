@@ -54,14 +54,14 @@ public partial class FormOption : Form
         checkBoxExecFile.Checked = ConfigManager.Current.NotExe;
         checkBoxMultiExt.Checked = ConfigManager.Current.NotDouble;
         // Two radio buttons show one boolean. NotClass true checks button 0, false checks button
-        // 1, and line 128 reads it back the same way.
+        // 1, and buttonOk_Click reads it back the same way.
         doubtButtonsClassify[0].Checked = ConfigManager.Current.NotClass;
         doubtButtonsClassify[1].Checked = !ConfigManager.Current.NotClass;
         textBoxDoubtFolder.Text = ConfigManager.Current.DoubtFolder;
         textBoxDoubtFolder.Enabled = doubtButtonsClassify[1].Checked;
         buttonRefDoubtFolder.Enabled = doubtButtonsClassify[1].Checked;
-        // This runs after lines 59 and 60, so the folder box and its button are enabled only while
-        // a suspicious-file check box is on and the quarantine radio button is chosen.
+        // This runs after the two lines above, so the folder box and its button are enabled only
+        // while a suspicious-file check box is on and the quarantine radio button is chosen.
         SuspiciousFile_CheckedChanged();
 
         // 振り分けないファイル

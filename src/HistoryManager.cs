@@ -80,7 +80,7 @@ namespace ClassiNy2
 					item.SrcFolder  = folders[1];
 				}
 
-				// settingName 読み取り（ClassiNy2-20260214-001 bug fix）
+				// settingName 読み取り
 				string settingName = "";
 				// A fifth line counts as the setting name only if it does not parse as a date. A
 				// setting name that does parse is read as the next record's timestamp.
