@@ -19,8 +19,8 @@ static class Ui
         File.Delete(Path.Combine(Application.StartupPath, "ClassiNy2.csv"));
         File.Delete(Path.Combine(Application.StartupPath, "ClassiNy.ini"));
         ConfigManager.Load(Path.Combine(dir, "none.ini"));
-        Array.Clear(ConfigManager.Current.ExtBefore, 0, 20);   // Load keeps a slot that the ini leaves empty
-        Array.Clear(ConfigManager.Current.ExtAfter, 0, 20);
+        Array.Clear(ConfigManager.Current.ExtBefore, 0, AppConstants.EXT_CHANGE_MAX);   // Load keeps a slot that the ini leaves empty
+        Array.Clear(ConfigManager.Current.ExtAfter, 0, AppConstants.EXT_CHANGE_MAX);
         FormMain.CondList.Clear();
         if (SynchronizationContext.Current is not WindowsFormsSynchronizationContext)
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
